@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using System.IO.Ports;
+
+
+
+namespace FENLAVEL
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Visual styles must be enabled before the main form is created, or controls keep the
+            // classic look.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FENLAVEL());
+        }
+    }
+}
