@@ -1014,7 +1014,7 @@ namespace FENLAVEL
         /// Nine labels are expected in this order: acceleration, velocity and displacement, each
         /// with longitudinal, transversal and vertical.
         /// </summary>
-        public static List<Label> caixasTextosPicos = new List<Label>();
+        public static List<System.Windows.Forms.Label> caixasTextosPicos = new List<System.Windows.Forms.Label>();
         /// <summary>
         /// When true, the vibration DC removal averages the whole window instead of the first 50
         /// points.

@@ -254,7 +254,7 @@ namespace FENLAVEL
             double[] total_deltaY_Footer = { 0.07, 0.405, 0.74 }; ;
             for (int i = 0; i < 3; i++)
             {
-                text_graficosFooter[i] = new TextObj(nomeGraficos[i], 0.01, 0.01, CoordType.AxisFraction, AlignH.Left, AlignV.Center);
+                text_graficosFooter[i] = new TextObj(nomeGraficos[i], 0.01, 0.01, CoordType.ChartFraction, AlignH.Left, AlignV.Center);
                 text_graficosFooter[i].FontSpec.Fill.IsVisible = false;
                 text_graficosFooter[i].FontSpec.Border.IsVisible = false;
                 text_graficosFooter[i].FontSpec.FontColor = corgrafico2[i];
@@ -399,7 +399,7 @@ namespace FENLAVEL
             MyPane.Title.FontSpec.Size = fontEixoy;
             // The label marks the limit line drawn at a quarter of the acquisition frequency in
             // PlotaCurvaNormaZc.
-            TextObj text0 = new TextObj("> " + Convert.ToString(ComunicacaoVELLAVO.frequenciaAquisicao / 4), 0.01, 0.01, CoordType.AxisFraction, AlignH.Left, AlignV.Center);
+            TextObj text0 = new TextObj("> " + Convert.ToString(ComunicacaoVELLAVO.frequenciaAquisicao / 4), 0.01, 0.01, CoordType.ChartFraction, AlignH.Left, AlignV.Center);
             text0.FontSpec.Fill.IsVisible = false;
             text0.FontSpec.Border.IsVisible = false;
             text0.FontSpec.IsBold = false;
