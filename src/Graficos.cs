@@ -292,7 +292,7 @@ namespace FENLAVEL
                 MyGraph.Refresh();
                 // The half-width image is saved first with the grey band. The band is then removed
                 // and a zoomed copy cropped to the band is saved as "Zoom.png".
-                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
                 for (int i = 0; i < 3; i++)
                 {
                     MyPane[i].GraphObjList.Remove(boxobj_Shapexy);
@@ -301,7 +301,7 @@ namespace FENLAVEL
                 ZedGraphControl[] MyGraph1 = new ZedGraphControl[] { MyGraph };
                 ResetarGraficosLimitesEixos(MyPane1, MyGraph1, true, new double[] { MyPane[0].YAxisList[1].Cross, MyPane[0].YAxisList[2].Cross }); ;
 
-                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo + "Zoom.png", System.Drawing.Imaging.ImageFormat.Png);
+                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "Zoom.png", System.Drawing.Imaging.ImageFormat.Png);
                 // Passing {0, 0} returns the X axes to automatic scaling after the zoom export.
                 ResetarGraficosLimitesEixos(MyPane1, MyGraph1, true, new double[] { 0, 0 });
 
@@ -317,7 +317,7 @@ namespace FENLAVEL
                     ResetarGraficosLimitesEixos(MyPane1, MyGraph1, false, limitesEixoX);
                 }
 
-                MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
             }
 
             // The on-screen style is restored. Line and border widths go back to 1 and the extra Y
@@ -408,7 +408,7 @@ namespace FENLAVEL
             text0.FontSpec.Size = fontEixoy;
             MyPane.GraphObjList.Add(text0);
             MyGraph.Refresh();
-            MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo + ".png", System.Drawing.Imaging.ImageFormat.Png);
+            MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
 
             // These restore values are fixed: symbol size 7, border 1 and line width 1. They are
             // not the values held before the export.
