@@ -74,6 +74,8 @@ namespace FENLAVEL
                     // Calcula os coeficientes de acordo com o grau desejado
 
                     coeficiente = Fit.Polynomial(valor.ToArray(), pressaoPadrao.ToArray(), grauInterpolacao, MathNet.Numerics.LinearRegression.DirectRegressionMethod.NormalEquations);
+                    // Fit.Polynomial devolve grau + 1 coeficientes; o registro guarda sempre quatro.
+                    Array.Resize(ref coeficiente, 4);
 
                     double[] fInt = new double[valor.Count];
 
