@@ -16,7 +16,7 @@ namespace FENLAVEL.Tests
             {
                 Janela.Arquivos.Enqueue(Arquivos.Vibracao("Vibracao_texto.smdrvib", new DateTime(2026, 3, 4, 5, 6, 7), 1, 0.05, 40, 400));
                 Janela.Clica(janela, "buttonAbrirVibracao");
-                string texto = Path.Combine(Janela.Documentos, "vibracao.txt");
+                string texto = Path.Combine(Janela.PastaVibracao, "vibracao.txt");
                 Janela.Controle<ComboBox>(janela, "comboBoxUnidade").SelectedItem = "mm/s";
                 Janela.Arquivos.Enqueue(texto);
                 Janela.Clica(janela, "buttonSalvarVibracaoTexto");

@@ -43,7 +43,7 @@ namespace FENLAVEL.Tests
                 Assert.EndsWith("@40Hz", FiltrosOperacoes.caixasTextosPicos[sensor == 1 ? 3 : 0].Text);
                 Assert.Equal(LOG.Vibracao.tempoVetorVibracao.Count, Graficos.curve_DeslocamentoTempo[2].Count);
                 Assert.Equal(64, Graficos.curve_SelfTest[0].Count);
-                Assert.NotEqual(0, Graficos.curve_NormaZc[1].Count);
+                Assert.NotEmpty(Graficos.curve_NormaZc[1]);
 
                 // Nova janela da FFT: as barras se movem e os picos continuam em 40 Hz.
                 Janela.Controle<NumericUpDown>(janela, "numericUpDownInicioFFT").Value = 0.5m;
