@@ -240,7 +240,7 @@ namespace FENLAVEL
             FiltrosOperacoes.usarTodoSinalParaRemoverDC = checkBoxUsarTodoSinal.Checked;
             FiltrosOperacoes.AtualizaFFT(LOG.Vibracao.tempoVetorVibracao.FindIndex(t => t >= inicio), LOG.Vibracao.tempoVetorVibracao.FindLastIndex(t => t <= fim));
 
-            foreach (ZedGraphControl grafico in new[] { zedGraphAceleracaoTempo, zedGraphVelocidadeTempo, zedGraphDeslocamentoTempo, zedGraphVibracaoResultante, zedGraphSelfTest,
+            foreach (ZedGraphControl grafico in new[] { zedGraphAceleracaoTempo, zedGraphVelocidadeTempo, zedGraphDeslocamentoTempo, zedGraphVibracaoResultante,
                 zedGraphAceleracaoFrequencia, zedGraphVelocidadeFrequencia, zedGraphDeslocamentoFrequencia })
             {
                 grafico.AxisChange();
