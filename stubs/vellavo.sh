@@ -5,7 +5,8 @@
 #   bash stubs/vellavo.sh build
 #   bash stubs/vellavo.sh start [--serie S] [--firmware F] [--sensor 0|1] [--frequencia Hz]
 #                               [--gravacoes N] [--segundos S] [--seno Hz] [--amplitude dígitos]
-#                               [--registros N] [--intervalo minutos]
+#                               [--registros N] [--intervalo minutos] [--soma n] [--corte bytes]
+#                               [--registro bytes]
 #   bash stubs/vellavo.sh stop
 # O programa precisa de LD_PRELOAD=stubs/bin/libttyshim.so para abrir essa porta no Mono.
 pasta=$(cd "$(dirname "$0")" && pwd)

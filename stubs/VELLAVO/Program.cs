@@ -14,7 +14,7 @@ namespace VELLAVOSubstituto
         static Dictionary<string, string> opcoes = new Dictionary<string, string> {
             { "serie", "VLV-0001" }, { "firmware", "VLV 3.0" }, { "sensor", "1" }, { "frequencia", "1024" },
             { "gravacoes", "3" }, { "segundos", "2" }, { "seno", "40" }, { "amplitude", "400" },
-            { "registros", "48" }, { "intervalo", "30" } };
+            { "registros", "48" }, { "intervalo", "30" }, { "soma", "0" }, { "corte", "0" }, { "registro", "5120" } };
 
         static byte[] registro = new byte[5120];
         // Ajustes dos limites da convergência 1, 2 e 3 (dois coeficientes cada).
@@ -96,7 +96,7 @@ namespace VELLAVOSubstituto
                 switch (comando)
                 {
                     case 21: return Quadro(new byte[] { (byte)'-', (byte)'C', (byte)'Y' });
-                    case 12: return Quadro(registro);
+                    case 12: return Quadro(registro.Take(Opcao("registro")));
                     case 3: return Quadro(limites.SelectMany(BitConverter.GetBytes));
                     case 42: return Quadro(Periodo());
                     case 24: return Quadro(selfTest);
@@ -205,7 +205,7 @@ namespace VELLAVOSubstituto
                 }
             }
 
-            // Registro de 21 bytes: data, seis leituras de 16 bits, sua soma e 40 21 23.
+            // Registro de 21 bytes: data, seis leituras de 16 bits, sua soma (mais --soma) e 40 21 23.
             for (int i = 0; i < Opcao("registros"); i++)
             {
                 int[] leituras = { 2000 + 4 * i, 2500 - 3 * i, 3000 + (int)(50 * Math.Sin(2 * Math.PI * i / 24)),
@@ -213,9 +213,11 @@ namespace VELLAVOSubstituto
                 List<byte> dados = new List<byte>(Data(inicio.AddMinutes(Opcao("intervalo") * i)));
                 foreach (int leitura in leituras) dados.AddRange(new byte[] { (byte)(leitura >> 8), (byte)leitura });
                 registros.AddRange(dados);
-                registros.Add(Soma(dados));
+                registros.Add((byte)(Soma(dados) + Opcao("soma")));
                 registros.AddRange(new byte[] { 0x40, 0x21, 0x23 });
             }
+            // --corte tira bytes do fim, como um último registro que chegou pela metade.
+            registros.RemoveRange(registros.Count - Opcao("corte"), Opcao("corte"));
         }
     }
 }
