@@ -22,7 +22,7 @@ namespace FENLAVEL
             foreach (String portName in SerialPort.GetPortNames())
             {
                 // Any exception on a port, such as a busy port or a read timeout, is swallowed so
-                // the next port is tried.
+                // the next port is tried; the connected flag, set after the presence reply, is reset.
                 try
                 {
                     //Fecha porta caso ainda esteja aberta
@@ -82,6 +82,7 @@ namespace FENLAVEL
                 }
                 catch (Exception)
                 {
+                    ComunicacaoVELLAVO.VELLAVOConectado = false;
                 }
 
             }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -54,6 +55,12 @@ namespace FENLAVEL.Tests
                 Assert.False(ComunicacaoVELLAVO.VELLAVOConectado);
                 Assert.Equal(new[] { "Versões imcompatíveis" }, Janela.Titulos);
                 Assert.Contains("VLV-2.9", Janela.Mensagens[0]);
+
+                // Um registro curto demais falha na leitura depois da presença: não fica conectado.
+                Substituto.Inicia("--registro", "100");
+                Janela.Clica(janela, "buttonConectar");
+                Assert.False(ComunicacaoVELLAVO.VELLAVOConectado);
+                Assert.Equal("Sistema não encontrado", Janela.Titulos.Last());
             });
             Substituto.Para();
         }
