@@ -104,7 +104,7 @@ namespace FENLAVEL
             int index = 1;
             // Scans forward for the first record whose trailer "@!#" (0x40 0x21 0x23) ends at
             // index and whose checksum matches; the header is built only from that record.
-            while (index < dadosConvergenciaAmbiente.Length)
+            while (index < dadosConvergenciaAmbiente.Length - 1)
             {
                 index++;
                 // Each record is 21 bytes ending at index: 6 date/time bytes, six 16-bit readings
@@ -203,7 +203,7 @@ namespace FENLAVEL
             N_Pontos_discardados = 0;
             // Counts every trailer without checking the checksum, so the reported point count can
             // include records the parser later rejects.
-            while (index < dadosConvergenciaAmbiente.Length)
+            while (index < dadosConvergenciaAmbiente.Length - 1)
             {
                 index++;
                 if (dadosConvergenciaAmbiente[index - 2] == 0x40 && dadosConvergenciaAmbiente[index - 1] == 0x21 && dadosConvergenciaAmbiente[index] == 0x23)
@@ -221,8 +221,8 @@ namespace FENLAVEL
                            @"-" + Convert.ToString(HoraFim) + "h" + Convert.ToString(MinutoFim) + "m" + Convert.ToString(SegundoFim) + "s" +
                            @".smdrconv";
 
-            // If no record passed its checksum nothing is written, yet the clear step below still
-            // runs.
+            // If no record passed its checksum nothing is written, and the clear step below is
+            // skipped so the device keeps its data.
             if (informacoesArquivo.Count > 0)
             {
                 Criptografar.SalvaArquivoEncriptado(arquivoString, informacoesArquivo.ToArray());
@@ -236,7 +236,7 @@ namespace FENLAVEL
 
             // Three bytes of 93 seed the loop so that the clear command is sent at least once.
             Int32 contadorTentativas = 0;
-            if (naoApagarDados == false)
+            if (naoApagarDados == false && informacoesArquivo.Count > 0)
             {
                 // Resends the clear command until the reply no longer starts with 93 93 93, up to
                 // 4 attempts in all.
@@ -253,12 +253,17 @@ namespace FENLAVEL
                 }
             }
 
-            // The message depends only on the trailer count, not on whether the file was saved or
-            // the memory cleared.
+            // The message depends on the trailer count and on whether the file was saved, not on
+            // whether the memory was cleared.
             if (N_Pontos_discardados == 0)
             {
                 timerLink.Enabled = true;
                 MessageBox.Show("Nenhum dado de convergência encontrado no sistema.", "Sem dados para descarregar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else if (informacoesArquivo.Count == 0)
+            {
+                timerLink.Enabled = true;
+                MessageBox.Show("Não foi possivel descarregar os dados.", "Erro ao descarregar dados", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -278,7 +283,7 @@ namespace FENLAVEL
 
             int index = 21;
             Byte QuantidadeBytes = 0;
-            while (index < digitosConvergenciaAmbiente.Length)
+            while (index < digitosConvergenciaAmbiente.Length - 1)
             {
                 index++;
                 if (digitosConvergenciaAmbiente[index - 2] == 0x40 &&

@@ -65,6 +65,32 @@ namespace FENLAVEL.Tests
         }
 
         [Fact]
+        public void ConvergenciaComSomasErradasOuCortadaNaoSePerde()
+        {
+            Substituto.Inicia("--registros", "3", "--soma", "1");
+            Janela.Executa(janela =>
+            {
+                // Nenhum registro passa na soma: nada é gravado, e a memória não é apagada.
+                Janela.Clica(janela, "buttonConectar");
+                Janela.Clica(janela, "buttonDescarregarConvergencia");
+                Janela.Clica(janela, "buttonDescarregarConvergencia");
+                Assert.Equal(new[] { "Erro ao descarregar dados", "Erro ao descarregar dados" }, Janela.Titulos);
+                Assert.Empty(Directory.GetFiles(Janela.PastaConvergencia));
+
+                // O último registro chega só até 40 21: os quatro inteiros são gravados e abrem.
+                Janela.Clica(janela, "buttonDesconectar");
+                Substituto.Inicia("--registros", "5", "--corte", "1");
+                Janela.Clica(janela, "buttonConectar");
+                Janela.Clica(janela, "buttonDescarregarConvergencia");
+                Assert.Equal("Foram descarregados 4 pontos de convergência.", Janela.Mensagens.Last());
+                Janela.Arquivos.Enqueue(Directory.GetFiles(Janela.PastaConvergencia).Single());
+                Janela.Clica(janela, "buttonAbrirConvergencia");
+                Assert.Equal(4, LOG.ConvergenciaAmbiente.Convergencia1.Count);
+            });
+            Substituto.Para();
+        }
+
+        [Fact]
         public void CancelarAPastaOuNaoEstarConectadoNaoGravaNada()
         {
             Substituto.Inicia();
