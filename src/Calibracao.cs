@@ -161,7 +161,7 @@ namespace FENLAVEL
             /// <summary>
             /// This computes a mean-to-peak slope for one axis (0 longitudinal, 1 transversal, 2
             /// vertical). It fills the before and after error boxes. It returns false, without a
-            /// result, if any row lacks a value.
+            /// result, if the grid has no rows or any row lacks a valid value.
             /// </summary>
             public static bool CalculaCoeficienteInterpolacao(DataGridView dataGrid, TextBox medioAntes, TextBox maximoAntes, TextBox medioDepois, TextBox maximoDepois, int eixoCalibrando, out double[] coeficientesCalibracao)
             {
@@ -171,6 +171,7 @@ namespace FENLAVEL
 
                 //erros
                 int rows = dataGrid.RowCount;
+                if (rows == 0) { MessageBox.Show("Não há aquisições na tabela.", "Valor não inserido", MessageBoxButtons.OK, MessageBoxIcon.Error); return false; }
                 double[] erro = new double[rows];
 
                 for (int i = 0; i < rows; i++)
@@ -195,13 +196,15 @@ namespace FENLAVEL
 
                     if (value == "") { MessageBox.Show("Não foi inserido nenhum valor na linha " + (i + 1).ToString() + ".", "Valor não inserido", MessageBoxButtons.OK, MessageBoxIcon.Error); return false; }
 
-                    ValorMedidoCalibracao.Add(Double.Parse(value));
+                    double referencia;
+                    if (!Double.TryParse(value, out referencia)) { MessageBox.Show("Erro no valor na linha " + (i + 1).ToString() + ".", "Valor não inserido", MessageBoxButtons.OK, MessageBoxIcon.Error); return false; }
+                    ValorMedidoCalibracao.Add(referencia);
 
 
                     // This is the "before" error: the percentage difference of column 2 (the
-                    // current conversion) from the typed reference in column 3. For example, 10.5
-                    // against 10 gives 5.00.
-                    double valor = (Double.Parse(dataGrid.Rows[i].Cells[2].Value.ToString()) - Double.Parse(value)) / Double.Parse(value) * 100;
+                    // current conversion, written with en-US formatting) from the typed reference
+                    // in column 3. For example, 10.5 against 10 gives 5.00.
+                    double valor = (Double.Parse(dataGrid.Rows[i].Cells[2].Value.ToString(), System.Globalization.CultureInfo.GetCultureInfo("en-US")) - referencia) / referencia * 100;
                     erro[i] = valor;
 
                     dataGrid.Rows[i].Cells[4].Value = valor.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US"));

@@ -83,6 +83,9 @@ namespace FENLAVEL.Tests
                 Janela.Clica(janela, "buttonCalcularVibracao");
                 Assert.Equal(new[] { "Valor não inserido" }, Janela.Titulos);
                 Assert.False(Janela.Controle<Button>(janela, "buttonGravarVibracao").Enabled);
+                tabela.Rows[0].Cells[3].Value = "abc";
+                Janela.Clica(janela, "buttonCalcularVibracao");
+                Assert.Equal(new[] { "Valor não inserido", "Valor não inserido" }, Janela.Titulos);
 
                 // Referências 25 % acima da leitura: o coeficiente angular passa de 0.05 a 0.0625.
                 tabela.Rows[0].Cells[3].Value = "25";
@@ -93,6 +96,12 @@ namespace FENLAVEL.Tests
                 Assert.Equal(-2047 * coeficientes[1], coeficientes[0], 9);
                 Assert.InRange(double.Parse(Janela.Controle<TextBox>(janela, "textBoxErroMedioAntes").Text, System.Globalization.CultureInfo.InvariantCulture), 20, 20.5);
                 Assert.InRange(double.Parse(Janela.Controle<TextBox>(janela, "textBoxErroMaximoDepois").Text, System.Globalization.CultureInfo.InvariantCulture), 0, 1);
+
+                // Em pt-BR a referência se digita com vírgula; a coluna 2, gravada com ponto, dá o mesmo erro.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+                tabela.Rows[1].Cells[3].Value = "12,5";
+                Janela.Clica(janela, "buttonCalcularVibracao");
+                Assert.InRange(double.Parse(Janela.Controle<TextBox>(janela, "textBoxErroMedioAntes").Text, System.Globalization.CultureInfo.InvariantCulture), 20, 20.5);
 
                 Janela.Clica(janela, "buttonLimparVibracao");
                 Assert.Equal(0, tabela.RowCount);
