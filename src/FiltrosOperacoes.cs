@@ -277,11 +277,10 @@ namespace FENLAVEL
                 if (vibracao && (usarTodoSinalParaRemoverDC == false))
                 {
 
-                    double[] dado50pontosMaisRecentes = new double[50];
-                    // Only the first 50 samples are averaged here, so the window passed in must
-                    // hold at least 50 points or Array.Copy throws; shorter windows need
-                    // usarTodoSinalParaRemoverDC set to true.
-                    Array.Copy(dadoFiltrado, 0, dado50pontosMaisRecentes, 0, 50);
+                    double[] dado50pontosMaisRecentes = new double[Math.Min(50, dadoFiltrado.Length)];
+                    // Only the first 50 samples are averaged here; a window shorter than 50
+                    // points averages all of them.
+                    Array.Copy(dadoFiltrado, 0, dado50pontosMaisRecentes, 0, dado50pontosMaisRecentes.Length);
                     mediaRemoverDC = dado50pontosMaisRecentes.Average();
                 }
                 else
@@ -416,6 +415,9 @@ namespace FENLAVEL
             LOG.Vibracao.magnitudeZcTransversal.Clear();
             LOG.Vibracao.frequenciaZcVertical.Clear();
             LOG.Vibracao.magnitudeZcVertical.Clear();
+            LOG.Vibracao.integracaoLongitudinalZc.Clear();
+            LOG.Vibracao.integracaoTransversalZc.Clear();
+            LOG.Vibracao.integracaotoVerticalZc.Clear();
             // Reseta os valores de máximos
             LOG.Vibracao.magnitudeZcLongitudinalMaxValue = 0;
             LOG.Vibracao.magnitudeZcLongitudinalMaxFrequencia = 0;

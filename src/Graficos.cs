@@ -61,7 +61,7 @@ namespace FENLAVEL
         public static TextObj textIndicadorGrafico = new TextObj("Pico", 0.1, 0.1);
         public static ArrowObj arrowtIndicadorGrafico = new ArrowObj(Color.Black, 35f, 1.5, 0.7, 1.5, 0.6);
 
-        public static void fotmatSetaGrafico(float posX, float posY, float size, float deltaY)
+        public static void fotmatSetaGrafico(double posX, double posY, float size, float deltaY)
         {
             arrowtIndicadorGrafico = new ArrowObj(Color.Black, size, posX, posY + deltaY, posX, posY);
             arrowtIndicadorGrafico.Location.CoordinateFrame = CoordType.AxisXYScale;
@@ -193,6 +193,11 @@ namespace FENLAVEL
                                     yMax = Math.Max(((PointPair)curve.Points[i]).Y, yMax);
                                 }
                             }
+                            // With no point inside the X window the Y scale is left as it was.
+                            if (yMin > yMax)
+                            {
+                                continue;
+                            }
                             delta = yMax - yMin;
                             // A flat curve would make Y Min equal Y Max. A spread of 1 is used
                             // instead, giving a ±0.2 band around the value.
@@ -292,7 +297,10 @@ namespace FENLAVEL
                 MyGraph.Refresh();
                 // The half-width image is saved first with the grey band. The band is then removed
                 // and a zoomed copy cropped to the band is saved as "Zoom.png".
-                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                using (Image imagem = MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true))
+                {
+                    imagem.Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                }
                 for (int i = 0; i < 3; i++)
                 {
                     MyPane[i].GraphObjList.Remove(boxobj_Shapexy);
@@ -301,7 +309,10 @@ namespace FENLAVEL
                 ZedGraphControl[] MyGraph1 = new ZedGraphControl[] { MyGraph };
                 ResetarGraficosLimitesEixos(MyPane1, MyGraph1, true, new double[] { MyPane[0].YAxisList[1].Cross, MyPane[0].YAxisList[2].Cross }); ;
 
-                MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "Zoom.png", System.Drawing.Imaging.ImageFormat.Png);
+                using (Image imagem = MyGraph.MasterPane.GetImage((int)((larguraFigura / 2.0) / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true))
+                {
+                    imagem.Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "Zoom.png", System.Drawing.Imaging.ImageFormat.Png);
+                }
                 // Passing {0, 0} returns the X axes to automatic scaling after the zoom export.
                 ResetarGraficosLimitesEixos(MyPane1, MyGraph1, true, new double[] { 0, 0 });
 
@@ -317,7 +328,10 @@ namespace FENLAVEL
                     ResetarGraficosLimitesEixos(MyPane1, MyGraph1, false, limitesEixoX);
                 }
 
-                MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                using (Image imagem = MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true))
+                {
+                    imagem.Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                }
             }
 
             // The on-screen style is restored. Line and border widths go back to 1 and the extra Y
@@ -408,7 +422,10 @@ namespace FENLAVEL
             text0.FontSpec.Size = fontEixoy;
             MyPane.GraphObjList.Add(text0);
             MyGraph.Refresh();
-            MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true).Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+            using (Image imagem = MyGraph.MasterPane.GetImage((int)(larguraFigura / 25.4 * 300), (int)(alturaFigura / 25.4 * 300), 300, true))
+            {
+                imagem.Save(nomeArquivo.Replace('\\', System.IO.Path.DirectorySeparatorChar) + ".png", System.Drawing.Imaging.ImageFormat.Png);
+            }
 
             // These restore values are fixed: symbol size 7, border 1 and line width 1. They are
             // not the values held before the export.
@@ -539,7 +556,7 @@ namespace FENLAVEL
                     // fotmatSetaGrafico replaces the shared arrow field on every call. Each Add
                     // therefore receives a new arrow drawn 0.1e-3 above the point, pointing down
                     // to it.
-                    fotmatSetaGrafico((float)(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i]), (float)(yy1Interpolado[i]), 40, 0.1e-3f);
+                    fotmatSetaGrafico(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i], (float)(yy1Interpolado[i]), 40, 0.1e-3f);
                     pane_Convergencia[0].GraphObjList.Add(arrowtIndicadorGrafico);
                 }
             }
@@ -567,7 +584,7 @@ namespace FENLAVEL
                 }
                 for (int i = 0; i < LOG.ConvergenciaAmbiente.pontosVibracaoTime.Count; i++)
                 {
-                    fotmatSetaGrafico((float)(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i]), (float)(yy2Interpolado[i]), 40, 0.1e-3f);
+                    fotmatSetaGrafico(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i], (float)(yy2Interpolado[i]), 40, 0.1e-3f);
                     pane_Convergencia[1].GraphObjList.Add(arrowtIndicadorGrafico);
                 }
             }
@@ -595,7 +612,7 @@ namespace FENLAVEL
                 }
                 for (int i = 0; i < LOG.ConvergenciaAmbiente.pontosVibracaoTime.Count; i++)
                 {
-                    fotmatSetaGrafico((float)(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i]), (float)(yy3Interpolado[i]), 40, 0.1e-3f);
+                    fotmatSetaGrafico(LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i], (float)(yy3Interpolado[i]), 40, 0.1e-3f);
                     pane_Convergencia[2].GraphObjList.Add(arrowtIndicadorGrafico);
                 }
             }

@@ -159,7 +159,8 @@ namespace FENLAVEL
         /// <summary>
         /// Parses a decrypted .smdrvib file into the static lists of Vibracao and ComunicacaoVELLAVO.
         /// When plotarGraficos is true it also filters, integrates, plots and computes the peaks.
-        /// An exception leaves the progress window open and the lists partly filled.
+        /// An invalid self-test length closes the progress window and throws; the lists stay
+        /// partly filled.
         /// </summary>
         public static void analisaArquivoVibracao(string FileName, bool plotarGraficos, bool plotarDigitos, bool naoRemoverDC)
         {
@@ -214,6 +215,7 @@ namespace FENLAVEL
             // the Array.Copy below would read past the end of the buffer.
             if (tamanhoSelfTest < 0 || tamanhoSelfTest > dados.Length - 5132)
             {
+                mensagemBarraProgresso.Close();
                 throw new InvalidDataException("Tamanho do self test inválido no arquivo de vibração.");
             }
             byte[] SelfTest = new byte[tamanhoSelfTest];
@@ -538,61 +540,61 @@ namespace FENLAVEL
                 //encontra o valor máximo de cada curva e o tempo em que ele ocorre
                 double[] longitudinalValuemax = { Math.Abs(Vibracao.LongitudinalAcel.Max()), Math.Abs(Vibracao.LongitudinalAcel.Min()) };
                 Vibracao.maxLongitudinalAcelValue = longitudinalValuemax.Max();
-                // The index is that of the first sample whose value is nearest the peak magnitude.
-                // That index, through Array.IndexOf, picks the matching time from
-                // tempoVetorVibracao.
+                // The index is that of the first sample whose magnitude is nearest the peak
+                // magnitude, so a negative peak is found too. That index, through Array.IndexOf,
+                // picks the matching time from tempoVetorVibracao.
                 int longitudinalValueMaxiteraction = Array.IndexOf(Vibracao.LongitudinalAcel.ToArray(), (from number in Vibracao.LongitudinalAcel.ToArray()
-                                                                                                          orderby Math.Abs(number - longitudinalValuemax.Max())
+                                                                                                          orderby Math.Abs(Math.Abs(number) - longitudinalValuemax.Max())
                                                                                                           select number).First());
                 Vibracao.maxLongitudinalAcelTime = Vibracao.tempoVetorVibracao[longitudinalValueMaxiteraction];
                 double[] transversalValuemax = { Math.Abs(Vibracao.TransversalAcel.Max()), Math.Abs(Vibracao.TransversalAcel.Min()) };
                 Vibracao.maxTransversalAcelValue = transversalValuemax.Max();
                 int transversalValueMaxiteraction = Array.IndexOf(Vibracao.TransversalAcel.ToArray(), (from number in Vibracao.TransversalAcel.ToArray()
-                                                                                                        orderby Math.Abs(number - transversalValuemax.Max())
+                                                                                                        orderby Math.Abs(Math.Abs(number) - transversalValuemax.Max())
                                                                                                         select number).First());
                 Vibracao.maxTransversalAcelTime = Vibracao.tempoVetorVibracao[transversalValueMaxiteraction];
                 double[] verticalValuemax = { Math.Abs(Vibracao.VerticalAcel.Max()), Math.Abs(Vibracao.VerticalAcel.Min()) };
                 Vibracao.maxVerticalAcelValue = verticalValuemax.Max();
                 int verticalValueMaxiteraction = Array.IndexOf(Vibracao.VerticalAcel.ToArray(), (from number in Vibracao.VerticalAcel.ToArray()
-                                                                                                  orderby Math.Abs(number - verticalValuemax.Max())
+                                                                                                  orderby Math.Abs(Math.Abs(number) - verticalValuemax.Max())
                                                                                                   select number).First());
                 Vibracao.maxVerticalAcelTime = Vibracao.tempoVetorVibracao[verticalValueMaxiteraction];
 
                 double[] longitudinalValuemaxVel = { Math.Abs(Vibracao.LongitudinalVel.Max()), Math.Abs(Vibracao.LongitudinalVel.Min()) };
                 Vibracao.maxLongitudinalVelValue = longitudinalValuemaxVel.Max();
                 int longitudinalValueMaxiterationVel = Array.IndexOf(Vibracao.LongitudinalVel.ToArray(), (from number in Vibracao.LongitudinalVel.ToArray()
-                                                                                                           orderby Math.Abs(number - longitudinalValuemaxVel.Max())
+                                                                                                           orderby Math.Abs(Math.Abs(number) - longitudinalValuemaxVel.Max())
                                                                                                            select number).First());
                 Vibracao.maxLongitudinalVelTime = Vibracao.tempoVetorVibracao[longitudinalValueMaxiterationVel];
                 double[] transversalValuemaxVel = { Math.Abs(Vibracao.TransversalVel.Max()), Math.Abs(Vibracao.TransversalVel.Min()) };
                 Vibracao.maxTransversalVelValue = transversalValuemaxVel.Max();
                 int transversalValueMaxiterationVel = Array.IndexOf(Vibracao.TransversalVel.ToArray(), (from number in Vibracao.TransversalVel.ToArray()
-                                                                                                         orderby Math.Abs(number - transversalValuemaxVel.Max())
+                                                                                                         orderby Math.Abs(Math.Abs(number) - transversalValuemaxVel.Max())
                                                                                                          select number).First());
                 Vibracao.maxTransversalVelTime = Vibracao.tempoVetorVibracao[transversalValueMaxiterationVel];
                 double[] verticalValuemaxVel = { Math.Abs(Vibracao.VerticalVel.Max()), Math.Abs(Vibracao.VerticalVel.Min()) };
                 Vibracao.maxVerticalVelValue = verticalValuemaxVel.Max();
                 int verticalValueMaxiterationVel = Array.IndexOf(Vibracao.VerticalVel.ToArray(), (from number in Vibracao.VerticalVel.ToArray()
-                                                                                                   orderby Math.Abs(number - verticalValuemaxVel.Max())
+                                                                                                   orderby Math.Abs(Math.Abs(number) - verticalValuemaxVel.Max())
                                                                                                    select number).First());
                 Vibracao.maxVerticalVelTime = Vibracao.tempoVetorVibracao[verticalValueMaxiterationVel];
 
                 double[] longitudinalValuemaxDesl = { Math.Abs(Vibracao.LongitudinalDesl.Max()), Math.Abs(Vibracao.LongitudinalDesl.Min()) };
                 Vibracao.maxLongitudinalDeslValue = longitudinalValuemaxDesl.Max();
                 int longitudinalValueMaxiterationDesl = Array.IndexOf(Vibracao.LongitudinalDesl.ToArray(), (from number in Vibracao.LongitudinalDesl.ToArray()
-                                                                                                            orderby Math.Abs(number - longitudinalValuemaxDesl.Max())
+                                                                                                            orderby Math.Abs(Math.Abs(number) - longitudinalValuemaxDesl.Max())
                                                                                                             select number).First());
                 Vibracao.maxLongitudinalDeslTime = Vibracao.tempoVetorVibracao[longitudinalValueMaxiterationDesl];
                 double[] transversalValuemaxDesl = { Math.Abs(Vibracao.TransversalDesl.Max()), Math.Abs(Vibracao.TransversalDesl.Min()) };
                 Vibracao.maxTransversalDeslValue = transversalValuemaxDesl.Max();
                 int transversalValueMaxiterationDesl = Array.IndexOf(Vibracao.TransversalDesl.ToArray(), (from number in Vibracao.TransversalDesl.ToArray()
-                                                                                                          orderby Math.Abs(number - transversalValuemaxDesl.Max())
+                                                                                                          orderby Math.Abs(Math.Abs(number) - transversalValuemaxDesl.Max())
                                                                                                           select number).First());
                 Vibracao.maxTransversalDeslTime = Vibracao.tempoVetorVibracao[transversalValueMaxiterationDesl];
                 double[] verticalValuemaxDesl = { Math.Abs(Vibracao.VerticalDesl.Max()), Math.Abs(Vibracao.VerticalDesl.Min()) };
                 Vibracao.maxVerticalDeslValue = verticalValuemaxDesl.Max();
                 int verticalValueMaxiterationDesl = Array.IndexOf(Vibracao.VerticalDesl.ToArray(), (from number in Vibracao.VerticalDesl.ToArray()
-                                                                                                    orderby Math.Abs(number - verticalValuemaxDesl.Max())
+                                                                                                    orderby Math.Abs(Math.Abs(number) - verticalValuemaxDesl.Max())
                                                                                                     select number).First());
                 Vibracao.maxVerticalDeslTime = Vibracao.tempoVetorVibracao[verticalValueMaxiterationDesl];
 

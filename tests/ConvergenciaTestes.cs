@@ -86,9 +86,7 @@ namespace FENLAVEL.Tests
                 Assert.Equal("Pontos encontrados", Janela.Titulos.Last());
                 Assert.Equal("Foram carregados 2 pontos de vibração, sendo 1 fora dos limites dos dados de convergência plotadas.", Janela.Mensagens.Last());
                 Assert.Equal(2, Graficos.pane_Convergencia[2].GraphObjList.Count);
-                // A seta guarda a posição em float: uns minutos de diferença.
-                double marca = new ZedGraph.XDate(inicio.AddHours(2.5)).XLDate;
-                Assert.InRange(((ZedGraph.ArrowObj)Graficos.pane_Convergencia[0].GraphObjList[0]).Location.X, marca - 0.01, marca + 0.01);
+                Assert.Equal(new ZedGraph.XDate(inicio.AddHours(2.5)).XLDate, ((ZedGraph.ArrowObj)Graficos.pane_Convergencia[0].GraphObjList[0]).Location.X, 6);
             });
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,8 @@ namespace FENLAVEL.Tests
                     Assert.Contains("Longitudinal: " + LOG.Vibracao.maxLongitudinalVelValue.ToString("0.000"), Janela.Controle<Label>(janela, "labelPicosVelocidade").Text);
                     Assert.Equal(amplitude, LOG.Vibracao.picoFFTlongidinalVelValue, 1);
                     Assert.StartsWith("Pico:20.0", FiltrosOperacoes.caixasTextosPicos[3].Text);
+                    // Sem a média dos 50 primeiros pontos o maior valor é negativo; o tempo é o dele.
+                    Assert.Equal(-LOG.Vibracao.maxLongitudinalVelValue, LOG.Vibracao.LongitudinalVel[LOG.Vibracao.tempoVetorVibracao.IndexOf(LOG.Vibracao.maxLongitudinalVelTime)], 9);
                 }
                 else
                 {
@@ -44,6 +47,13 @@ namespace FENLAVEL.Tests
                 Assert.Equal(LOG.Vibracao.tempoVetorVibracao.Count, Graficos.curve_DeslocamentoTempo[2].Count);
                 Assert.Equal(64, Graficos.curve_SelfTest[0].Count);
                 Assert.NotEmpty(Graficos.curve_NormaZc[1]);
+                FiltrosOperacoes.CalculoZC(LOG.Vibracao.tempoVetorVibracao.ToArray(), LOG.Vibracao.LongitudinalVel.ToArray(), LOG.Vibracao.TransversalVel.ToArray(), LOG.Vibracao.VerticalVel.ToArray());
+                Assert.Equal(LOG.Vibracao.frequenciaZcLongitudinal.Count, LOG.Vibracao.integracaoLongitudinalZc.Count);
+
+                // Uma janela de X sem pontos deixa o eixo Y de cada painel como estava.
+                double maximoY = Graficos.pane_SelfTest[0].YAxis.Scale.Max;
+                Graficos.ResetarGraficosLimitesEixos(new List<ZedGraph.GraphPane[]> { Graficos.pane_SelfTest }, new[] { Graficos.GraficoSelfTest }, false, new double[] { 10, 11 });
+                Assert.Equal(maximoY, Graficos.pane_SelfTest[0].YAxis.Scale.Max);
 
                 // Nova janela da FFT: as barras se movem e os picos continuam em 40 Hz.
                 Janela.Controle<NumericUpDown>(janela, "numericUpDownInicioFFT").Value = 0.5m;
@@ -52,6 +62,11 @@ namespace FENLAVEL.Tests
                 Assert.Equal(0.5, Graficos.pane_VelocidadeTempo[1].YAxisList[1].Cross);
                 Assert.Equal(1.5, Graficos.pane_VibracaoResultante[2].YAxisList[2].Cross);
                 Assert.EndsWith("@40Hz", FiltrosOperacoes.caixasTextosPicos[8].Text);
+
+                // Uma janela de 20 amostras, menor que os 50 pontos da média do DC.
+                Janela.Controle<NumericUpDown>(janela, "numericUpDownFimFFT").Value = 0.52m;
+                Janela.Clica(janela, "buttonAtualizarFFT");
+                Assert.Equal(3, Graficos.curve_AceleracaoFrequencia[0].Count);
             });
         }
 
