@@ -24,8 +24,8 @@ namespace FENLAVEL
             bytesLidos[2] = 93;
             int contador = 0;
 
-            // Makes up to four reads while the reply is still the error triple. Once the counter
-            // passes 3 the read counts as failed.
+            // Makes up to four reads while the reply is still the error triple. The read counts as
+            // failed only if the last reply is still that triple.
             while ((bytesLidos[0] == 93) && (bytesLidos[1] == 93) && (bytesLidos[2] == 93))
             {
                 if (contador > 3)
@@ -33,7 +33,7 @@ namespace FENLAVEL
                 contador++;
                 bytesLidos = ComunicacaoVELLAVO.AcessarModificarDados.LerDadosVELLAVO(ComunicacaoVELLAVO.AcessarModificarDados.LerOndasApuradasNoPeriodo, Serial);
             }
-            if (contador > 3)
+            if ((bytesLidos[0] == 93) && (bytesLidos[1] == 93) && (bytesLidos[2] == 93))
             {
                 MessageBox.Show("Não foi possivel descarregar os dados.", "Erro ao descarregar dados", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -64,8 +64,8 @@ namespace FENLAVEL
             bytesLidos[2] = 93;
             int contador = 0;
 
-            // Same retry rule as the period download: up to four reads, and the read fails once
-            // the counter passes 3.
+            // Same retry rule as the period download: up to four reads, and the read fails only if
+            // the last reply is still the error triple.
             while ((bytesLidos[0] == 93) && (bytesLidos[1] == 93) && (bytesLidos[2] == 93))
             {
                 if (contador > 3)
@@ -73,7 +73,7 @@ namespace FENLAVEL
                 contador++;
                 bytesLidos = ComunicacaoVELLAVO.AcessarModificarDados.LerDadosVELLAVO(ComunicacaoVELLAVO.AcessarModificarDados.LerSelfTest, Serial);
             }
-            if (contador > 3)
+            if ((bytesLidos[0] == 93) && (bytesLidos[1] == 93) && (bytesLidos[2] == 93))
             {
                 MessageBox.Show("Não foi possivel descarregar os dados.", "Erro ao descarregar dados", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -131,20 +131,20 @@ namespace FENLAVEL
                 return;
             }
 
-            // Scans for the header marker 35,36,37. The loop starts at 1 and increments first, so
-            // the first test covers bytes 0..2.
+            // Scans for the header marker 35,36,37 followed by its eight header bytes. The loop
+            // starts at 1 and increments first, so the first test covers bytes 0..2.
             int posiInicial = 1;
             while (posiInicial < bytesLidos.Length - 1)
             {
                 posiInicial++;
-                if ((bytesLidos[posiInicial - 2] == 35) && (bytesLidos[posiInicial - 1] == 36) && (bytesLidos[posiInicial] == 37))
+                if ((bytesLidos[posiInicial - 2] == 35) && (bytesLidos[posiInicial - 1] == 36) && (bytesLidos[posiInicial] == 37) && (posiInicial + 8 < bytesLidos.Length))
                 {
                     // Bytes before the first marker are never saved, because the flag starting the
                     // copy is only set here.
                     startarSave = true;
-                    //salva arquivo pronto
+                    //salva arquivo pronto, sem o 35,36 deste marcador, já copiados para ele
                     if (arquivoSalvo.Count > 0)
-                        Criptografar.SalvaArquivoEncriptado(nomeSalvo, arquivoSalvo.ToArray());
+                        Criptografar.SalvaArquivoEncriptado(nomeSalvo, arquivoSalvo.GetRange(0, arquivoSalvo.Count - 2).ToArray());
                     // The six bytes after the marker are the recording date, with the year stored
                     // as an offset from 2000.
                     ano = bytesLidos[posiInicial + 1] + 2000;
@@ -187,7 +187,7 @@ namespace FENLAVEL
                     posiInicial = posiInicial + 9;
                 }
 
-                if (startarSave)
+                if (startarSave && posiInicial < bytesLidos.Length)
                     arquivoSalvo.Add(bytesLidos[posiInicial]);
             }
             //termina de salvar o arquivo restante
@@ -317,7 +317,7 @@ namespace FENLAVEL
             posicao = 1;
             Byte checksumCalculado = 0;
 
-            while (posicao < digitosSelfTest.Length)
+            while (posicao < digitosSelfTest.Length - 1)
             {
                 posicao++;
                 // Needs nine bytes before the tail so that posicao - 9 is never negative.
@@ -371,7 +371,7 @@ namespace FENLAVEL
             posicao = 8;
             Byte checksumCalculado = 0;
 
-            while (posicao < digitosVibracao.Length)
+            while (posicao < digitosVibracao.Length - 1)
             {
                 posicao++;
                 if (posicao > 8)
