@@ -65,9 +65,9 @@ namespace FENLAVEL {
 
 		public static bool AlterarRegistro(int posicaoAlterar, double[] coeficienteInterpolacao, SerialPort Serial) {
 
-			// This is the same array as RegistroDoSistema, not a copy, so the stored register
-			// changes here even if the write below fails.
-			byte[] comandoModificaRegistro = RegistroDoSistema;
+			// A copy of RegistroDoSistema, so the stored register changes only after the device
+			// accepts the write below.
+			byte[] comandoModificaRegistro = (byte[])RegistroDoSistema.Clone();
 
 			int indiceRegistro = 0;
 			int indiceValoresRegistro = 0;

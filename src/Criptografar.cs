@@ -21,6 +21,8 @@ namespace FENLAVEL
             provider.Mode = CipherMode.CBC;
             ICryptoTransform transform = provider.CreateEncryptor(provider.Key, provider.IV);
             byte[] buffer = transform.TransformFinalBlock(data2Encrypt, 0, data2Encrypt.Length);
+            transform.Dispose();
+            provider.Dispose();
             return buffer;
         }
 
@@ -35,16 +37,20 @@ namespace FENLAVEL
             provider.Mode = CipherMode.CBC;
             ICryptoTransform transform = provider.CreateDecryptor(provider.Key, provider.IV);
             byte[] buffer = transform.TransformFinalBlock(data2Decrypt, 0, data2Decrypt.Length);
+            transform.Dispose();
+            provider.Dispose();
             return buffer;
         }
 
         public static void SalvaArquivoEncriptado(string nomeArquivo, byte[] data)
         {
             byte[] buf = EncryptBytes(data);
-            BinaryWriter bw = new BinaryWriter(new FileStream(nomeArquivo, FileMode.Create, FileAccess.Write, FileShare.None));
-            bw.Write(buf);
-            bw.Flush();
-            bw.Close();
+            using (BinaryWriter bw = new BinaryWriter(new FileStream(nomeArquivo, FileMode.Create, FileAccess.Write, FileShare.None)))
+            {
+                bw.Write(buf);
+                bw.Flush();
+                bw.Close();
+            }
         }
     }
 }
