@@ -31,7 +31,7 @@ namespace FENLAVEL.Tests
                     Assert.Contains("Longitudinal: " + LOG.Vibracao.maxLongitudinalVelValue.ToString("0.000"), Janela.Controle<Label>(janela, "labelPicosVelocidade").Text);
                     Assert.Equal(amplitude, LOG.Vibracao.picoFFTlongidinalVelValue, 1);
                     Assert.StartsWith("Pico:20.0", FiltrosOperacoes.caixasTextosPicos[3].Text);
-                    // Sem a média dos 50 primeiros pontos o maior valor é negativo; o tempo é o dele.
+                    // Tirada a média dos 50 primeiros pontos, o maior valor em módulo é negativo: o tempo é o dele.
                     Assert.Equal(-LOG.Vibracao.maxLongitudinalVelValue, LOG.Vibracao.LongitudinalVel[LOG.Vibracao.tempoVetorVibracao.IndexOf(LOG.Vibracao.maxLongitudinalVelTime)], 9);
                 }
                 else
