@@ -159,8 +159,8 @@ namespace FENLAVEL
         /// <summary>
         /// Parses a decrypted .smdrvib file into the static lists of Vibracao and ComunicacaoVELLAVO.
         /// When plotarGraficos is true it also filters, integrates, plots and computes the peaks.
-        /// An invalid self-test length closes the progress window and throws; the lists stay
-        /// partly filled.
+        /// An invalid self-test length closes the progress window before it throws; any other
+        /// exception leaves it open. Either way the lists stay partly filled.
         /// </summary>
         public static void analisaArquivoVibracao(string FileName, bool plotarGraficos, bool plotarDigitos, bool naoRemoverDC)
         {
