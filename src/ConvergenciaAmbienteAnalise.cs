@@ -63,7 +63,7 @@ namespace FENLAVEL
             List<byte> informacoesArquivo = new List<byte>();
             String arquivoString = "";
 
-            Int32 N_Pontos_discardados = 0;
+            Int32 N_Pontos_descarregados = 0;
 
             Int32 AnoInicio = 0;
             Int32 MesInicio = 0;
@@ -98,7 +98,7 @@ namespace FENLAVEL
             /// Montando o cabeçalho do arquivo 
             /// 
 
-            Byte QuantidadeBytes = 0;
+            Byte checksumCalculado = 0;
 
 
             int index = 1;
@@ -112,14 +112,14 @@ namespace FENLAVEL
                 // keeps index - 21 from going negative.
                 if (index > 20 && dadosConvergenciaAmbiente[index - 2] == 0x40 && dadosConvergenciaAmbiente[index - 1] == 0x21 && dadosConvergenciaAmbiente[index] == 0x23)
                 {
-                    QuantidadeBytes = 0;
+                    checksumCalculado = 0;
                     // The checksum is the byte-wise sum of the 18 data bytes, wrapping at 256
-                    // because QuantidadeBytes is a Byte; e.g. a sum of 300 is compared with 44.
+                    // because checksumCalculado is a Byte; e.g. a sum of 300 is compared with 44.
                     for (int j = 0; j < 18; j++)
                     {
-                        QuantidadeBytes += (Byte)dadosConvergenciaAmbiente[(index - 21) + j];
+                        checksumCalculado += dadosConvergenciaAmbiente[(index - 21) + j];
                     }
-                    if (QuantidadeBytes == dadosConvergenciaAmbiente[index - 3])
+                    if (checksumCalculado == dadosConvergenciaAmbiente[index - 3])
                     {
                         // The device stores the year as an offset from 2000, so a stored 15
                         // becomes 2015.
@@ -137,23 +137,18 @@ namespace FENLAVEL
                         Byte[] converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia1Limites[0]);
                         informacoesArquivo.AddRange(converterVetor);
 
-                        converterVetor = new Byte[1];
                         converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia1Limites[1]);
                         informacoesArquivo.AddRange(converterVetor);
 
-                        converterVetor = new Byte[1];
                         converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia2Limites[0]);
                         informacoesArquivo.AddRange(converterVetor);
 
-                        converterVetor = new Byte[1];
                         converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia2Limites[1]);
                         informacoesArquivo.AddRange(converterVetor);
 
-                        converterVetor = new Byte[1];
                         converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia3Limites[0]);
                         informacoesArquivo.AddRange(converterVetor);
 
-                        converterVetor = new Byte[1];
                         converterVetor = BitConverter.GetBytes(ComunicacaoVELLAVO.CoeficientesCalibracaoConvergencia3Limites[1]);
                         informacoesArquivo.AddRange(converterVetor);
 
@@ -175,12 +170,12 @@ namespace FENLAVEL
                 index--;
                 if (index > 20 && dadosConvergenciaAmbiente[index - 2] == 0x40 && dadosConvergenciaAmbiente[index - 1] == 0x21 && dadosConvergenciaAmbiente[index] == 0x23)
                 {
-                    QuantidadeBytes = 0;
+                    checksumCalculado = 0;
                     for (int j = 0; j < 18; j++)
                     {
-                        QuantidadeBytes += (Byte)dadosConvergenciaAmbiente[(index - 21) + j];
+                        checksumCalculado += dadosConvergenciaAmbiente[(index - 21) + j];
                     }
-                    if (QuantidadeBytes == dadosConvergenciaAmbiente[index - 3])
+                    if (checksumCalculado == dadosConvergenciaAmbiente[index - 3])
                     {
                         AnoFim = (dadosConvergenciaAmbiente[index - 21]) + 2000;
                         MesFim = (dadosConvergenciaAmbiente[index - 20]);
@@ -200,7 +195,7 @@ namespace FENLAVEL
             /////
             /// Contar 
             index = 1;
-            N_Pontos_discardados = 0;
+            N_Pontos_descarregados = 0;
             // Counts every trailer without checking the checksum, so the reported point count can
             // include records the parser later rejects.
             while (index < dadosConvergenciaAmbiente.Length - 1)
@@ -208,7 +203,7 @@ namespace FENLAVEL
                 index++;
                 if (dadosConvergenciaAmbiente[index - 2] == 0x40 && dadosConvergenciaAmbiente[index - 1] == 0x21 && dadosConvergenciaAmbiente[index] == 0x23)
                 {
-                    N_Pontos_discardados++;
+                    N_Pontos_descarregados++;
                 }
             }
             /////
@@ -255,7 +250,7 @@ namespace FENLAVEL
 
             // The message depends on the trailer count and on whether the file was saved, not on
             // whether the memory was cleared.
-            if (N_Pontos_discardados == 0)
+            if (N_Pontos_descarregados == 0)
             {
                 timerLink.Enabled = true;
                 MessageBox.Show("Nenhum dado de convergência encontrado no sistema.", "Sem dados para descarregar", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -268,7 +263,7 @@ namespace FENLAVEL
             else
             {
                 timerLink.Enabled = true;
-                MessageBox.Show("Foram descarregados " + Convert.ToDouble(N_Pontos_discardados) + " pontos de convergência.", "Dados descarregados com sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Foram descarregados " + N_Pontos_descarregados + " pontos de convergência.", "Dados descarregados com sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return;
         }
@@ -282,7 +277,7 @@ namespace FENLAVEL
         {
 
             int index = 21;
-            Byte QuantidadeBytes = 0;
+            Byte checksumCalculado = 0;
             while (index < digitosConvergenciaAmbiente.Length - 1)
             {
                 index++;
@@ -290,12 +285,12 @@ namespace FENLAVEL
                     digitosConvergenciaAmbiente[index - 1] == 0x21 &&
                     digitosConvergenciaAmbiente[index] == 0x23)
                 {
-                    QuantidadeBytes = 0;
+                    checksumCalculado = 0;
                     for (int j = 0; j < 18; j++)
                     {
-                        QuantidadeBytes += (Byte)digitosConvergenciaAmbiente[(index - 21) + j];
+                        checksumCalculado += digitosConvergenciaAmbiente[(index - 21) + j];
                     }
-                    if (QuantidadeBytes == digitosConvergenciaAmbiente[index - 3])
+                    if (checksumCalculado == digitosConvergenciaAmbiente[index - 3])
                     {
                         Int32 AnoInicio = (digitosConvergenciaAmbiente[index - 21]) + 2000;
                         Int32 MesInicio = (digitosConvergenciaAmbiente[index - 20]);
