@@ -277,11 +277,11 @@ namespace FENLAVEL
                 if (vibracao && (usarTodoSinalParaRemoverDC == false))
                 {
 
-                    double[] dado50pontosMaisRecentes = new double[Math.Min(50, dadoFiltrado.Length)];
+                    double[] dado50pontosIniciais = new double[Math.Min(50, dadoFiltrado.Length)];
                     // Only the first 50 samples are averaged here; a window shorter than 50
                     // points averages all of them.
-                    Array.Copy(dadoFiltrado, 0, dado50pontosMaisRecentes, 0, dado50pontosMaisRecentes.Length);
-                    mediaRemoverDC = dado50pontosMaisRecentes.Average();
+                    Array.Copy(dadoFiltrado, 0, dado50pontosIniciais, 0, dado50pontosIniciais.Length);
+                    mediaRemoverDC = dado50pontosIniciais.Average();
                 }
                 else
                 {
@@ -478,12 +478,12 @@ namespace FENLAVEL
                     CalculoIntegraltZc.RemoveAt(CalculoIntegraltZc.Count - 1);
                     CalculoIntegraltZc.Add((Longitudinal[i] / 2) * (tempoZc[0] - time[i]));
                     // Integralzc é a média do cálculo da integral de todos os pontos
-                    double lngIntegralZc = CalculoIntegraltZc.Sum() / 2;
+                    double integralZc = CalculoIntegraltZc.Sum() / 2;
                     // Reseta a lista de cálculo da integral
                     CalculoIntegraltZc.Clear();
 
                     // Passa o cálculo para a lista da integral da longitudinal por Zc. no valor absoluto
-                    LOG.Vibracao.integracaoLongitudinalZc.Add(Math.Abs(lngIntegralZc));
+                    LOG.Vibracao.integracaoLongitudinalZc.Add(Math.Abs(integralZc));
 
                 }
 
@@ -518,11 +518,11 @@ namespace FENLAVEL
                     CalculoIntegraltZc.RemoveAt(CalculoIntegraltZc.Count - 1);
                     CalculoIntegraltZc.Add((Transversal[i] / 2) * (tempoZc[0] - time[i]));
                     tempoZCAnterior = tempoZc[0];
-                    double lngIntegralZc = CalculoIntegraltZc.Sum() / 2;
+                    double integralZc = CalculoIntegraltZc.Sum() / 2;
 
                     CalculoIntegraltZc.Clear();
 
-                    LOG.Vibracao.integracaoTransversalZc.Add(Math.Abs(lngIntegralZc));
+                    LOG.Vibracao.integracaoTransversalZc.Add(Math.Abs(integralZc));
                 }
 
             }
@@ -555,11 +555,11 @@ namespace FENLAVEL
                     tempoZCAnterior = tempoZc[0];
                     CalculoIntegraltZc.RemoveAt(CalculoIntegraltZc.Count - 1);
                     CalculoIntegraltZc.Add((Vertical[i] / 2) * (tempoZc[0] - time[i]));
-                    double lngIntegralZc = CalculoIntegraltZc.Sum() / 2;
+                    double integralZc = CalculoIntegraltZc.Sum() / 2;
 
                     CalculoIntegraltZc.Clear();
 
-                    LOG.Vibracao.integracaotoVerticalZc.Add(Math.Abs(lngIntegralZc));
+                    LOG.Vibracao.integracaotoVerticalZc.Add(Math.Abs(integralZc));
                 }
 
             }
@@ -583,7 +583,7 @@ namespace FENLAVEL
             double[] arrayDadosLongitudinaldaJanela = LOG.Vibracao.Longitudinal.ToArray();
 
             // Cria os arrays que receberão os pontos a serem utilizados para processar a FFT
-            double[] dadoTemporario = new double[tamanhoArrayFFT];
+            double[] dadoTempLongitudinal = new double[tamanhoArrayFFT];
 
 
             double[] arrayTempodaJanela = LOG.Vibracao.tempoVetorVibracao.ToArray();
@@ -599,14 +599,14 @@ namespace FENLAVEL
 
             // Copia os dados nos pontos indicados pelo usuario nos gráficos de aceleração para as três orientações
             Array.Copy(arrayTempodaJanela, timeInicialIndice, tempodaJanela, 0, tamanhoArrayFFT);
-            Array.Copy(arrayDadosLongitudinaldaJanela, timeInicialIndice, dadoTemporario, 0, tamanhoArrayFFT);
+            Array.Copy(arrayDadosLongitudinaldaJanela, timeInicialIndice, dadoTempLongitudinal, 0, tamanhoArrayFFT);
             Array.Copy(arrayDadosTransversaldaJanela, timeInicialIndice, dadoTempTransversal, 0, tamanhoArrayFFT);
             Array.Copy(arrayDadosVerticaldaJanela, timeInicialIndice, dadoTempVertical, 0, tamanhoArrayFFT);
 
 
             // Prepara o dado para o calculo da FFT. Quando configurado para remover DC, o programa remove a média dos 50 primeiros pontos do sinal,
             // e remove a média de todo o sinal caso contrário
-            double[] fftvibracaoLongitudinal = FiltroMediaZeroFase(dadoTemporario, 1, true, true);
+            double[] fftvibracaoLongitudinal = FiltroMediaZeroFase(dadoTempLongitudinal, 1, true, true);
             double[] fftvibracaoTransversal = FiltroMediaZeroFase(dadoTempTransversal, 1, true, true);
             double[] fftvibracaoVertical = FiltroMediaZeroFase(dadoTempVertical, 1, true, true);
 
@@ -881,9 +881,7 @@ namespace FENLAVEL
 
             // Demais pontos são tratados com o filtro escolhido pelo utilizador 
             double[] dadoHistoricoRestante = new double[dados.Length - tamanhoArrayDeArranque];
-            // The rest begins at index 100, which must equal tamanhoArrayDeArranque for both parts
-            // to join with no gap.
-            Array.Copy(dados, 100, dadoHistoricoRestante, 0, dados.Length - tamanhoArrayDeArranque);
+            Array.Copy(dados, tamanhoArrayDeArranque, dadoHistoricoRestante, 0, dados.Length - tamanhoArrayDeArranque);
             double[] dadoFiltradoHist = FiltroMediaZeroFase(dadoHistoricoRestante, step, false, false);
 
             for (int i = 0; i < dadoHistoricoRestante.Length; i++)
@@ -990,14 +988,12 @@ namespace FENLAVEL
             List<double> frequenciaAll;
             frequenciaAll = new List<double>();
 
-            double horaAnterior = 0;
             // The frequency comes from the spacing of lower peaks; peaks 0.02 s apart give 50 Hz.
             // The lower peak times still include the first peak that was dropped from the values.
             for (int i = 1; i < tempoPicoInferior.Count; i++)
             {
 
-                horaAnterior = 1 / (tempoPicoInferior[i] - tempoPicoInferior[i - 1]);
-                frequenciaAll.Add(horaAnterior);
+                frequenciaAll.Add(1 / (tempoPicoInferior[i] - tempoPicoInferior[i - 1]));
             }
 
             // With one interval or none the frequency is reported as 0, although a single interval

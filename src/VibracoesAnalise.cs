@@ -299,7 +299,7 @@ namespace FENLAVEL
                 return;
             }
             timerLink.Enabled = true;
-            MessageBox.Show("Foram descarregados " + Convert.ToDouble(qtdeArquivos) + " arquivos com dados de vibração.", "Dados descarregados com sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show("Foram descarregados " + qtdeArquivos + " arquivos com dados de vibração.", "Dados descarregados com sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
 
