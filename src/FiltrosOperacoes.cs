@@ -610,9 +610,9 @@ namespace FENLAVEL
             double[] fftvibracaoTransversal = FiltroMediaZeroFase(dadoTempTransversal, 1, true, true);
             double[] fftvibracaoVertical = FiltroMediaZeroFase(dadoTempVertical, 1, true, true);
 
-            double[] fftTimeLongitudinal = CalculaFFTReal(fftvibracaoLongitudinal);
-            double[] fftTransversalTime = CalculaFFTReal(fftvibracaoTransversal);
-            double[] fftVerticalTime = CalculaFFTReal(fftvibracaoVertical);
+            double[] fftLongitudinal = CalculaFFTReal(fftvibracaoLongitudinal);
+            double[] fftTransversal = CalculaFFTReal(fftvibracaoTransversal);
+            double[] fftVertical = CalculaFFTReal(fftvibracaoVertical);
 
             // CLimpa os gráficos de FFT
             Graficos.curve_AceleracaoFrequencia[0].Clear();
@@ -630,7 +630,7 @@ namespace FENLAVEL
             Graficos.curve_DeslocamentoFrequencia[2].Clear();
 
             // Limpa os arrays de tempo e dos resultandos da FFT
-            LOG.Vibracao.FFTTime.Clear();
+            LOG.Vibracao.FFTFrequencia.Clear();
             LOG.Vibracao.FFTLongitudinalAcel.Clear();
             LOG.Vibracao.FFTTransversalAcel.Clear();
             LOG.Vibracao.FFTVerticalAcel.Clear();
@@ -648,27 +648,27 @@ namespace FENLAVEL
             {
                 // Como a FFT gera um sinal que varia tanto do lado positivo como no lado negativo do frequêncimetro 
                 // apenas o lado positivo será utilizado, sendo assim como o are é de 8000 pontos apenas 2000 (Um quarto) serão utilizados
-                for (int i = 0; i < fftTimeLongitudinal.Length / 4; i++)
+                for (int i = 0; i < fftLongitudinal.Length / 4; i++)
                 {
-                    // Como no lado positivo os pontos iniciam em 0 Hz é necessário definir o tempo, a partir do tempo de inicio e fim dos segundos
-                    // selecionados, qual o tempo em segundos de cada ponto (Time do Array tempoSelecionado)
-                    double tempoSegundos = ((tempodaJanela[i] - tempodaJanela.First()) / (tempodaJanela.Last() - tempodaJanela.First())) * ComunicacaoVELLAVO.frequenciaAquisicao;
+                    // Como no lado positivo os pontos iniciam em 0 Hz é necessário definir, a partir do tempo de inicio e fim dos segundos
+                    // selecionados, qual a frequência de cada ponto
+                    double frequencia = ((tempodaJanela[i] - tempodaJanela.First()) / (tempodaJanela.Last() - tempodaJanela.First())) * ComunicacaoVELLAVO.frequenciaAquisicao;
                     // Razão e proporção de cada pixel no gráfico do FFT na coordenada X = a 1 Hz / 1 pixel
                     // Com isso se os == 0 Hz significa que existe um DC (média) no sinal ele será removido
-                    if (tempoSegundos > 2)
+                    if (frequencia > 2)
                     {
-                        LOG.Vibracao.FFTTime.Add(tempoSegundos);
-                        LOG.Vibracao.FFTLongitudinalAcel.Add(fftTimeLongitudinal[i]);
-                        LOG.Vibracao.FFTTransversalAcel.Add(fftTransversalTime[i]);
-                        LOG.Vibracao.FFTVerticalAcel.Add(fftVerticalTime[i]);
+                        LOG.Vibracao.FFTFrequencia.Add(frequencia);
+                        LOG.Vibracao.FFTLongitudinalAcel.Add(fftLongitudinal[i]);
+                        LOG.Vibracao.FFTTransversalAcel.Add(fftTransversal[i]);
+                        LOG.Vibracao.FFTVerticalAcel.Add(fftVertical[i]);
                         // For sensor type 0 the stored spectrum is acceleration; velocity divides
                         // it by the frequency and displacement by the frequency squared.
-                        LOG.Vibracao.FFTLongitudinalVel.Add(fftTimeLongitudinal[i] / tempoSegundos);
-                        LOG.Vibracao.FFTTransversalVel.Add(fftTransversalTime[i] / tempoSegundos);
-                        LOG.Vibracao.FFTVerticalVel.Add(fftVerticalTime[i] / tempoSegundos);
-                        LOG.Vibracao.FFTLongitudinalDesl.Add(fftTimeLongitudinal[i] / (tempoSegundos * tempoSegundos));
-                        LOG.Vibracao.FFTTransversalDesl.Add(fftTransversalTime[i] / (tempoSegundos * tempoSegundos));
-                        LOG.Vibracao.FFTVerticalDesl.Add(fftVerticalTime[i] / (tempoSegundos * tempoSegundos));
+                        LOG.Vibracao.FFTLongitudinalVel.Add(fftLongitudinal[i] / frequencia);
+                        LOG.Vibracao.FFTTransversalVel.Add(fftTransversal[i] / frequencia);
+                        LOG.Vibracao.FFTVerticalVel.Add(fftVertical[i] / frequencia);
+                        LOG.Vibracao.FFTLongitudinalDesl.Add(fftLongitudinal[i] / (frequencia * frequencia));
+                        LOG.Vibracao.FFTTransversalDesl.Add(fftTransversal[i] / (frequencia * frequencia));
+                        LOG.Vibracao.FFTVerticalDesl.Add(fftVertical[i] / (frequencia * frequencia));
                     }
                 }
             }
@@ -676,26 +676,26 @@ namespace FENLAVEL
             // Quando o sensor selecionado for o antigo o studio permite os dois tipos de medição
             if (ComunicacaoVELLAVO.TipoSensor == 1)
             {
-                for (int i = 0; i < fftTimeLongitudinal.Length / 4; i++)
+                for (int i = 0; i < fftLongitudinal.Length / 4; i++)
                 {
                     // Razão entre o máximo e o mínimo é feita para definir em qual frequência está um determinado ponto
-                    double tempoSegundos = ((tempodaJanela[i] - tempodaJanela.First()) / (tempodaJanela.Last() - tempodaJanela.First())) * ComunicacaoVELLAVO.frequenciaAquisicao;
+                    double frequencia = ((tempodaJanela[i] - tempodaJanela.First()) / (tempodaJanela.Last() - tempodaJanela.First())) * ComunicacaoVELLAVO.frequenciaAquisicao;
                     // Se os == 0 Hz significa que existe um DC (média) no sinal ele será removido
-                    if (tempoSegundos > 2)
+                    if (frequencia > 2)
                     {
-                        LOG.Vibracao.FFTTime.Add(tempoSegundos);
+                        LOG.Vibracao.FFTFrequencia.Add(frequencia);
                         // For sensor type 1 the stored spectrum is velocity: acceleration
                         // multiplies it by 2·π·f and divides by 1000, and displacement divides it
                         // by 2·π·f.
-                        LOG.Vibracao.FFTLongitudinalAcel.Add(fftTimeLongitudinal[i] * (tempoSegundos * 2 * Math.PI) / 1000);
-                        LOG.Vibracao.FFTTransversalAcel.Add(fftTransversalTime[i] * (tempoSegundos * 2 * Math.PI) / 1000);
-                        LOG.Vibracao.FFTVerticalAcel.Add(fftVerticalTime[i] * (tempoSegundos * 2 * Math.PI) / 1000);
-                        LOG.Vibracao.FFTLongitudinalVel.Add(fftTimeLongitudinal[i]);
-                        LOG.Vibracao.FFTTransversalVel.Add(fftTransversalTime[i]);
-                        LOG.Vibracao.FFTVerticalVel.Add(fftVerticalTime[i]);
-                        LOG.Vibracao.FFTLongitudinalDesl.Add(fftTimeLongitudinal[i] / (tempoSegundos * 2 * Math.PI));
-                        LOG.Vibracao.FFTTransversalDesl.Add(fftTransversalTime[i] / (tempoSegundos * 2 * Math.PI));
-                        LOG.Vibracao.FFTVerticalDesl.Add(fftVerticalTime[i] / (tempoSegundos * 2 * Math.PI));
+                        LOG.Vibracao.FFTLongitudinalAcel.Add(fftLongitudinal[i] * (frequencia * 2 * Math.PI) / 1000);
+                        LOG.Vibracao.FFTTransversalAcel.Add(fftTransversal[i] * (frequencia * 2 * Math.PI) / 1000);
+                        LOG.Vibracao.FFTVerticalAcel.Add(fftVertical[i] * (frequencia * 2 * Math.PI) / 1000);
+                        LOG.Vibracao.FFTLongitudinalVel.Add(fftLongitudinal[i]);
+                        LOG.Vibracao.FFTTransversalVel.Add(fftTransversal[i]);
+                        LOG.Vibracao.FFTVerticalVel.Add(fftVertical[i]);
+                        LOG.Vibracao.FFTLongitudinalDesl.Add(fftLongitudinal[i] / (frequencia * 2 * Math.PI));
+                        LOG.Vibracao.FFTTransversalDesl.Add(fftTransversal[i] / (frequencia * 2 * Math.PI));
+                        LOG.Vibracao.FFTVerticalDesl.Add(fftVertical[i] / (frequencia * 2 * Math.PI));
                     }
                 }
 
@@ -703,17 +703,17 @@ namespace FENLAVEL
 
             // Plota os dados nos gráficos
 
-            for (int i = 1; i < LOG.Vibracao.FFTTime.Count; i++)
+            for (int i = 1; i < LOG.Vibracao.FFTFrequencia.Count; i++)
             {
-                Graficos.curve_AceleracaoFrequencia[0].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTLongitudinalAcel[i]);
-                Graficos.curve_AceleracaoFrequencia[1].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTTransversalAcel[i]);
-                Graficos.curve_AceleracaoFrequencia[2].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTVerticalAcel[i]);
-                Graficos.curve_VelocidadeFrequencia[0].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTLongitudinalVel[i]);
-                Graficos.curve_VelocidadeFrequencia[1].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTTransversalVel[i]);
-                Graficos.curve_VelocidadeFrequencia[2].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTVerticalVel[i]);
-                Graficos.curve_DeslocamentoFrequencia[0].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTLongitudinalDesl[i]);
-                Graficos.curve_DeslocamentoFrequencia[1].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTTransversalDesl[i]);
-                Graficos.curve_DeslocamentoFrequencia[2].Add(LOG.Vibracao.FFTTime[i], LOG.Vibracao.FFTVerticalDesl[i]);
+                Graficos.curve_AceleracaoFrequencia[0].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTLongitudinalAcel[i]);
+                Graficos.curve_AceleracaoFrequencia[1].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTTransversalAcel[i]);
+                Graficos.curve_AceleracaoFrequencia[2].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTVerticalAcel[i]);
+                Graficos.curve_VelocidadeFrequencia[0].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTLongitudinalVel[i]);
+                Graficos.curve_VelocidadeFrequencia[1].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTTransversalVel[i]);
+                Graficos.curve_VelocidadeFrequencia[2].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTVerticalVel[i]);
+                Graficos.curve_DeslocamentoFrequencia[0].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTLongitudinalDesl[i]);
+                Graficos.curve_DeslocamentoFrequencia[1].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTTransversalDesl[i]);
+                Graficos.curve_DeslocamentoFrequencia[2].Add(LOG.Vibracao.FFTFrequencia[i], LOG.Vibracao.FFTVerticalDesl[i]);
             }
 
 
@@ -727,10 +727,10 @@ namespace FENLAVEL
 
                 // fotmatSetaGrafico places the shared arrow at the peak; the same object is then
                 // added to every pane below.
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
 
                 LOG.Vibracao.picoFFTlongidinalAcelValue = fftmax;
-                LOG.Vibracao.picoFFTlongidinalAcelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTlongidinalAcelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 // Each pane holds at most the one arrow, so a present arrow is removed before the
                 // new one is added; a pane with any other object count keeps growing.
                 if ((Graficos.pane_AceleracaoFrequencia[0].GraphObjList.Count) == 1)
@@ -740,33 +740,33 @@ namespace FENLAVEL
                 Graficos.pane_AceleracaoFrequencia[0].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
                 // The en-US culture fixes the decimal point in the label whatever the machine
                 // culture is.
-                caixasTextosPicos[0].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[0].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTTransversalAcel.Max();
             maxIndex = LOG.Vibracao.FFTTransversalAcel.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTtransversalAcelValue = fftmax;
-                LOG.Vibracao.picoFFTtransversalAcelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTtransversalAcelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_AceleracaoFrequencia[1].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_AceleracaoFrequencia[1].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_AceleracaoFrequencia[1].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[1].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[1].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTVerticalAcel.Max();
             maxIndex = LOG.Vibracao.FFTVerticalAcel.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTverticalAcelValue = fftmax;
-                LOG.Vibracao.picoFFTverticalAcelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTverticalAcelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_AceleracaoFrequencia[2].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_AceleracaoFrequencia[2].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_AceleracaoFrequencia[2].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[2].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[2].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
 
             }
 
@@ -775,42 +775,42 @@ namespace FENLAVEL
             fftmax = LOG.Vibracao.FFTLongitudinalVel.Max();
             maxIndex = LOG.Vibracao.FFTLongitudinalVel.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
 
                 LOG.Vibracao.picoFFTlongidinalVelValue = fftmax;
-                LOG.Vibracao.picoFFTlongidinalVelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTlongidinalVelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_VelocidadeFrequencia[0].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_VelocidadeFrequencia[0].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_VelocidadeFrequencia[0].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[3].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[3].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTTransversalVel.Max();
             maxIndex = LOG.Vibracao.FFTTransversalVel.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTtransversalVelValue = fftmax;
-                LOG.Vibracao.picoFFTtransversalVelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTtransversalVelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_VelocidadeFrequencia[1].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_VelocidadeFrequencia[1].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_VelocidadeFrequencia[1].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[4].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[4].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTVerticalVel.Max();
             maxIndex = LOG.Vibracao.FFTVerticalVel.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTverticalVelValue = fftmax;
-                LOG.Vibracao.picoFFTverticalVelFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTverticalVelFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_VelocidadeFrequencia[2].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_VelocidadeFrequencia[2].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_VelocidadeFrequencia[2].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[5].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[5].Text = "Pico:" + fftmax.ToString("0.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
 
             }
 
@@ -818,10 +818,10 @@ namespace FENLAVEL
             fftmax = LOG.Vibracao.FFTLongitudinalDesl.Max();
             maxIndex = LOG.Vibracao.FFTLongitudinalDesl.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
 
                 LOG.Vibracao.picoFFTlongidinalDeslValue = fftmax;
-                LOG.Vibracao.picoFFTlongidinalDeslFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTlongidinalDeslFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_DeslocamentoFrequencia[0].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_DeslocamentoFrequencia[0].GraphObjList.RemoveAt(0);
@@ -829,33 +829,33 @@ namespace FENLAVEL
                 Graficos.pane_DeslocamentoFrequencia[0].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
                 // Displacement labels use three decimals because these values are smaller than
                 // acceleration and velocity.
-                caixasTextosPicos[6].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[6].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTTransversalDesl.Max();
             maxIndex = LOG.Vibracao.FFTTransversalDesl.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTtransversalDeslValue = fftmax;
-                LOG.Vibracao.picoFFTtransversalDeslFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTtransversalDeslFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_DeslocamentoFrequencia[1].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_DeslocamentoFrequencia[1].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_DeslocamentoFrequencia[1].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[7].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[7].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
             }
             fftmax = LOG.Vibracao.FFTVerticalDesl.Max();
             maxIndex = LOG.Vibracao.FFTVerticalDesl.IndexOf(fftmax);
             {
-                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTTime[maxIndex], (float)fftmax, 35f, 0.00001f);
+                Graficos.fotmatSetaGrafico((float)LOG.Vibracao.FFTFrequencia[maxIndex], (float)fftmax, 35f, 0.00001f);
                 LOG.Vibracao.picoFFTverticalDeslValue = fftmax;
-                LOG.Vibracao.picoFFTverticalDeslFrequencia = LOG.Vibracao.FFTTime[maxIndex];
+                LOG.Vibracao.picoFFTverticalDeslFrequencia = LOG.Vibracao.FFTFrequencia[maxIndex];
                 if ((Graficos.pane_DeslocamentoFrequencia[2].GraphObjList.Count) == 1)
                 {
                     Graficos.pane_DeslocamentoFrequencia[2].GraphObjList.RemoveAt(0);
                 }
                 Graficos.pane_DeslocamentoFrequencia[2].GraphObjList.Add(Graficos.arrowtIndicadorGrafico);
-                caixasTextosPicos[8].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTTime[maxIndex].ToString("0") + "Hz";
+                caixasTextosPicos[8].Text = "Pico:" + fftmax.ToString("0.000", System.Globalization.CultureInfo.GetCultureInfo("en-US")) + "@" + LOG.Vibracao.FFTFrequencia[maxIndex].ToString("0") + "Hz";
 
             }
         }

@@ -122,7 +122,7 @@ namespace FENLAVEL
             Vibracao.FFTTransversalDesl.Clear();//- dados da fft do deslocamento do eixo transversal
             Vibracao.FFTVerticalDesl.Clear();//- dados da fft do deslocamento do eixo vertical
 
-            Vibracao.FFTTime.Clear();//- tempo relativo a cada dado de fft
+            Vibracao.FFTFrequencia.Clear();//- frequência relativa a cada dado de fft
             #endregion
         }
 
@@ -1278,7 +1278,7 @@ namespace FENLAVEL
             public static List<double> FFTLongitudinalDesl = new List<double>();
             public static List<double> FFTTransversalDesl = new List<double>();
             public static List<double> FFTVerticalDesl = new List<double>();
-            public static List<double> FFTTime = new List<double>();
+            public static List<double> FFTFrequencia = new List<double>();
 
             public static double picoFFTlongidinalAcelValue = 0;
             public static double picoFFTlongidinalAcelFrequencia = 0;
