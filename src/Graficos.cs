@@ -116,41 +116,41 @@ namespace FENLAVEL
                         {
                             // Point 0 is counted even when it lies outside the X window, so the
                             // shared range always includes the first sample.
-                            yMin = Math.Min(((PointPair)curve.Points[0]).Y, yMin);
-                            yMax = Math.Max(((PointPair)curve.Points[0]).Y, yMax);
+                            yMin = Math.Min(curve.Points[0].Y, yMin);
+                            yMax = Math.Max(curve.Points[0].Y, yMax);
                             for (int i = 0; i < curve.Points.Count; i++)
                             {
                                 // Both bounds are strict, so points lying exactly on the X limits
                                 // are left out of the Y range.
-                                if ((((PointPair)curve.Points[i]).X > MyPane[k][pn].XAxis.Scale.Min) && (((PointPair)curve.Points[i]).X < MyPane[k][pn].XAxis.Scale.Max))
+                                if ((curve.Points[i].X > MyPane[k][pn].XAxis.Scale.Min) && (curve.Points[i].X < MyPane[k][pn].XAxis.Scale.Max))
                                 {
-                                    yMin = Math.Min(((PointPair)curve.Points[i]).Y, yMin);
-                                    yMax = Math.Max(((PointPair)curve.Points[i]).Y, yMax);
+                                    yMin = Math.Min(curve.Points[i].Y, yMin);
+                                    yMax = Math.Max(curve.Points[i].Y, yMax);
                                 }
                             }
                             minY.Add(yMin);
                             maxY.Add(yMax);
                         }
                     }
-                    double limitsEixox = 0;
-                    double limitsEixox2 = 0;
+                    double minimoEixoY = 0;
+                    double maximoEixoY = 0;
 
                     // When no pane had two or more points, the Y scales keep their current values
                     // and only the redraw below runs.
                     if (minY.Count > 0)
                     {
-                        limitsEixox = minY.Min();
-                        limitsEixox2 = maxY.Max();
+                        minimoEixoY = minY.Min();
+                        maximoEixoY = maxY.Max();
                         // Unlike the per-pane branch, a zero spread is kept here, so a flat signal
                         // gives equal Y Min and Max.
-                        double delta = limitsEixox2 - limitsEixox;
+                        double delta = maximoEixoY - minimoEixoY;
                         for (int pn = 0; pn < MyPane[k].Length; pn++)
                         {
                             // The shared range is padded by 20% of its spread on each side. For a
                             // minimum of -2 and a maximum of 3, the spread is 5 and the axis runs
                             // from -3 to 4.
-                            MyPane[k][pn].YAxis.Scale.Min = limitsEixox - 0.2 * delta;
-                            MyPane[k][pn].YAxis.Scale.Max = limitsEixox2 + 0.2 * delta;
+                            MyPane[k][pn].YAxis.Scale.Min = minimoEixoY - 0.2 * delta;
+                            MyPane[k][pn].YAxis.Scale.Max = maximoEixoY + 0.2 * delta;
                         }
                     }
                     MyGraph[k].Invalidate();
@@ -187,10 +187,10 @@ namespace FENLAVEL
                         {
                             for (int i = 0; i < curve.Points.Count; i++)
                             {
-                                if ((((PointPair)curve.Points[i]).X > MyPane[k][pn].XAxis.Scale.Min) && (((PointPair)curve.Points[i]).X < MyPane[k][pn].XAxis.Scale.Max))
+                                if ((curve.Points[i].X > MyPane[k][pn].XAxis.Scale.Min) && (curve.Points[i].X < MyPane[k][pn].XAxis.Scale.Max))
                                 {
-                                    yMin = Math.Min(((PointPair)curve.Points[i]).Y, yMin);
-                                    yMax = Math.Max(((PointPair)curve.Points[i]).Y, yMax);
+                                    yMin = Math.Min(curve.Points[i].Y, yMin);
+                                    yMax = Math.Max(curve.Points[i].Y, yMax);
                                 }
                             }
                             // With no point inside the X window the Y scale is left as it was.
@@ -267,7 +267,7 @@ namespace FENLAVEL
                 text_graficosFooter[i].Location.X = 0.78;
                 text_graficosFooter[i].Location.Y = total_deltaY_Footer[i];
                 // Integer division: a font size of 10 gives footer text of size 3.
-                text_graficosFooter[i].FontSpec.Size = (int)(fontEixoy / 3);
+                text_graficosFooter[i].FontSpec.Size = fontEixoy / 3;
                 MyMasterPane.GraphObjList.Add(text_graficosFooter[i]);
             }
             MyGraph.Refresh();
@@ -278,13 +278,13 @@ namespace FENLAVEL
             // and YAxisList[1] and [2] must exist.
             if (redimensionarGrafico == true)
             {
-                double deltaY_Shapex = MyPane[0].YAxisList[1].Cross;
-                double deltaX_Shapex = 300;
-                double deltaY_Shapey = MyPane[0].YAxisList[2].Cross - MyPane[0].YAxisList[1].Cross;
-                double deltaX_Shapey = 600;
+                double inicioFaixaX = MyPane[0].YAxisList[1].Cross;
+                double topoFaixaY = 300;
+                double larguraFaixa = MyPane[0].YAxisList[2].Cross - MyPane[0].YAxisList[1].Cross;
+                double alturaFaixa = 600;
                 // In BoxObj the arguments are x, y, width and height in axis scale. The box starts
                 // at the first bar's X, at Y 300, spans to the second bar, and reaches 600 down.
-                BoxObj boxobj_Shapexy = new BoxObj(deltaY_Shapex, deltaX_Shapex, deltaY_Shapey, deltaX_Shapey, Color.Empty, Color.FromArgb(150, Color.LightGray));
+                BoxObj boxobj_Shapexy = new BoxObj(inicioFaixaX, topoFaixaY, larguraFaixa, alturaFaixa, Color.Empty, Color.FromArgb(150, Color.LightGray));
                 boxobj_Shapexy.Fill = new Fill(Color.LightGray);
                 boxobj_Shapexy.ZOrder = ZOrder.E_BehindCurves;
                 boxobj_Shapexy.IsClippedToChartRect = true;
@@ -538,14 +538,14 @@ namespace FENLAVEL
                 yy1Interpolado = FiltrosOperacoes.InterpolaDadosLinear(xx1, yy1, LOG.ConvergenciaAmbiente.XLDataPontosVibracao.ToArray());
                 double minn1 = xx1.Min();
                 double maxx1 = xx1.Max();
-                double YmeanNeg1 = yy1.Average();
+                double mediaY1 = yy1.Average();
                 for (int i = 0; i < yy1Interpolado.Length; i++)
                 {
                     // Events outside the reading time span would be extrapolated. They are placed
                     // at the series mean and counted as outside the limits.
                     if ((LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] < minn1) || (LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] > maxx1))
                     {
-                        yy1Interpolado[i] = YmeanNeg1;
+                        yy1Interpolado[i] = mediaY1;
                         falhasPontosConvergencia1 += 1;
                     }
                 }
@@ -572,12 +572,12 @@ namespace FENLAVEL
                 yy2Interpolado = FiltrosOperacoes.InterpolaDadosLinear(xx2, yy2, LOG.ConvergenciaAmbiente.XLDataPontosVibracao.ToArray());
                 double minn2 = xx2.Min();
                 double maxx2 = xx2.Max();
-                double YmeanNeg2 = yy2.Average();
+                double mediaY2 = yy2.Average();
                 for (int i = 0; i < yy2Interpolado.Length; i++)
                 {
                     if ((LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] < minn2) || (LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] > maxx2))
                     {
-                        yy2Interpolado[i] = YmeanNeg2;
+                        yy2Interpolado[i] = mediaY2;
                         falhasPontosConvergencia2 += 1;
 
                     }
@@ -601,12 +601,12 @@ namespace FENLAVEL
                 yy3Interpolado = FiltrosOperacoes.InterpolaDadosLinear(xx3, yy3, LOG.ConvergenciaAmbiente.XLDataPontosVibracao.ToArray());
                 double minn3 = xx3.Min();
                 double maxx3 = xx3.Max();
-                double YmeanNeg3 = yy3.Average();
+                double mediaY3 = yy3.Average();
                 for (int i = 0; i < yy3Interpolado.Length; i++)
                 {
                     if ((LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] < minn3) || (LOG.ConvergenciaAmbiente.XLDataPontosVibracao[i] > maxx3))
                     {
-                        yy3Interpolado[i] = YmeanNeg3;
+                        yy3Interpolado[i] = mediaY3;
                         falhasPontosConvergencia3 += 1;
                     }
                 }
@@ -623,7 +623,7 @@ namespace FENLAVEL
             {
                 // The point count comes from series 1. If series 1 was skipped, the placeholder
                 // array reports 1 point.
-                MessageBox.Show("Foram carregados " + Convert.ToDouble(yy1Interpolado.Length).ToString() + " pontos de vibração, sendo " + Convert.ToDouble(totalFalhasConvergencia).ToString() + " fora dos limites dos dados de convergência plotadas.", "Pontos encontrados",
+                MessageBox.Show("Foram carregados " + yy1Interpolado.Length.ToString() + " pontos de vibração, sendo " + totalFalhasConvergencia.ToString() + " fora dos limites dos dados de convergência plotadas.", "Pontos encontrados",
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Asterisk);
             }
@@ -704,22 +704,22 @@ namespace FENLAVEL
                 {
                     
                     
-                    int Axis2Index2 = MyPane[i].AddYAxis("");
-                    MyPane[i].YAxisList[Axis2Index2].Scale.IsVisible = false; //Usando o Eixo Y2                    
-                    MyPane[i].YAxisList[Axis2Index2].MajorTic.IsAllTics = false;
-                    MyPane[i].YAxisList[Axis2Index2].MinorTic.IsAllTics = false;
+                    int indiceEixoY = MyPane[i].AddYAxis("");
+                    MyPane[i].YAxisList[indiceEixoY].Scale.IsVisible = false; //Usando o Eixo Y2                    
+                    MyPane[i].YAxisList[indiceEixoY].MajorTic.IsAllTics = false;
+                    MyPane[i].YAxisList[indiceEixoY].MinorTic.IsAllTics = false;
                     // Cross is read later as an X scale value, 0.2 and 1, that marks the band
                     // edges. These two axes must stay at list positions 1 and 2.
-                    MyPane[i].YAxisList[Axis2Index2].Cross = 0.2;
-                    MyPane[i].YAxisList[Axis2Index2].MajorGrid.IsZeroLine = false;
+                    MyPane[i].YAxisList[indiceEixoY].Cross = 0.2;
+                    MyPane[i].YAxisList[indiceEixoY].MajorGrid.IsZeroLine = false;
 
-                    Axis2Index2 = MyPane[i].AddYAxis("");
-                    MyPane[i].YAxisList[Axis2Index2].Scale.IsVisible = false; //Usando o Eixo Y3                    
+                    indiceEixoY = MyPane[i].AddYAxis("");
+                    MyPane[i].YAxisList[indiceEixoY].Scale.IsVisible = false; //Usando o Eixo Y3                    
 
-                    MyPane[i].YAxisList[Axis2Index2].MajorTic.IsAllTics = false;
-                    MyPane[i].YAxisList[Axis2Index2].MinorTic.IsAllTics = false;
-                    MyPane[i].YAxisList[Axis2Index2].Cross = 1;
-                    MyPane[i].YAxisList[Axis2Index2].MajorGrid.IsZeroLine = false;
+                    MyPane[i].YAxisList[indiceEixoY].MajorTic.IsAllTics = false;
+                    MyPane[i].YAxisList[indiceEixoY].MinorTic.IsAllTics = false;
+                    MyPane[i].YAxisList[indiceEixoY].Cross = 1;
+                    MyPane[i].YAxisList[indiceEixoY].MajorGrid.IsZeroLine = false;
                 }
 
 
@@ -767,7 +767,7 @@ namespace FENLAVEL
             }
             // 260 is the highest X start, and it is lowered to the smallest frequency of any
             // selected norm.
-            double limiteMinimoDoEixoX = 0 + 260;//Incializando na frequencia maxima possivel
+            double limiteMinimoDoEixoX = 260;//Incializando na frequencia maxima possivel
             double[] fpArrayCurvasNorma = { 0 };
             double[] spArrayCurvasNorma = { 0 };
             for (int k = 0; k < norma.Length; k++)
