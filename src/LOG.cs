@@ -301,27 +301,27 @@ namespace FENLAVEL
                 //configuração dos eixos para o terceiro eixo aparecer no topo
                 for (int i = 0; i < 3; i++)
                 {
-                    ((Axis)Graficos.pane_AceleracaoTempo[i].YAxisList[1]).Cross = tempo.First();
-                    ((Axis)Graficos.pane_VelocidadeTempo[i].YAxisList[1]).Cross = tempo.First();
-                    ((Axis)Graficos.pane_DeslocamentoTempo[i].YAxisList[1]).Cross = tempo.First();
-                    ((Axis)Graficos.pane_VibracaoResultante[i].YAxisList[1]).Cross = tempo.First();
+                    Graficos.pane_AceleracaoTempo[i].YAxisList[1].Cross = tempo.First();
+                    Graficos.pane_VelocidadeTempo[i].YAxisList[1].Cross = tempo.First();
+                    Graficos.pane_DeslocamentoTempo[i].YAxisList[1].Cross = tempo.First();
+                    Graficos.pane_VibracaoResultante[i].YAxisList[1].Cross = tempo.First();
 
                     // The third Y axis crosses the time axis at 1 s, or at the last sample time
                     // when the record is shorter than 1 s. This keeps the crossing point inside
                     // the plotted range.
                     if (tempo.Last() > 1)
                     {
-                        ((Axis)Graficos.pane_AceleracaoTempo[i].YAxisList[2]).Cross = 1;
-                        ((Axis)Graficos.pane_VelocidadeTempo[i].YAxisList[2]).Cross = 1;
-                        ((Axis)Graficos.pane_DeslocamentoTempo[i].YAxisList[2]).Cross = 1;
-                        ((Axis)Graficos.pane_VibracaoResultante[i].YAxisList[2]).Cross = 1;
+                        Graficos.pane_AceleracaoTempo[i].YAxisList[2].Cross = 1;
+                        Graficos.pane_VelocidadeTempo[i].YAxisList[2].Cross = 1;
+                        Graficos.pane_DeslocamentoTempo[i].YAxisList[2].Cross = 1;
+                        Graficos.pane_VibracaoResultante[i].YAxisList[2].Cross = 1;
                     }
                     else
                     {
-                        ((Axis)Graficos.pane_AceleracaoTempo[i].YAxisList[2]).Cross = tempo.Last();
-                        ((Axis)Graficos.pane_VelocidadeTempo[i].YAxisList[2]).Cross = tempo.Last();
-                        ((Axis)Graficos.pane_DeslocamentoTempo[i].YAxisList[2]).Cross = tempo.Last();
-                        ((Axis)Graficos.pane_VibracaoResultante[i].YAxisList[2]).Cross = tempo.Last();
+                        Graficos.pane_AceleracaoTempo[i].YAxisList[2].Cross = tempo.Last();
+                        Graficos.pane_VelocidadeTempo[i].YAxisList[2].Cross = tempo.Last();
+                        Graficos.pane_DeslocamentoTempo[i].YAxisList[2].Cross = tempo.Last();
+                        Graficos.pane_VibracaoResultante[i].YAxisList[2].Cross = tempo.Last();
                     }
                 }
 
@@ -395,13 +395,13 @@ namespace FENLAVEL
                     double[] verticalAcelSemDC = FiltrosOperacoes.DerivaDado(tempo, verticalSemDC);
 
                     //integra da direita para a esquerda, criando um sinal defasado -90º em relação ao original
-                    double[] longitudinalVelocidadeSemDC2 = FiltrosOperacoes.integraData(tempo, longitudinalSemDC);
-                    double[] transversalVelocidadeSemDC2 = FiltrosOperacoes.integraData(tempo, transversalSemDC);
-                    double[] verticalVelocidadeSemDC2 = FiltrosOperacoes.integraData(tempo, verticalSemDC);
+                    double[] longitudinalDeslocamentoComDeriva = FiltrosOperacoes.integraData(tempo, longitudinalSemDC);
+                    double[] transversalDeslocamentoComDeriva = FiltrosOperacoes.integraData(tempo, transversalSemDC);
+                    double[] verticalDeslocamentoComDeriva = FiltrosOperacoes.integraData(tempo, verticalSemDC);
 
-                    double[] longitudinalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(longitudinalVelocidadeSemDC2, 100);
-                    double[] transversalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(transversalVelocidadeSemDC2, 100);
-                    double[] verticalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(verticalVelocidadeSemDC2, 100);
+                    double[] longitudinalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(longitudinalDeslocamentoComDeriva, 100);
+                    double[] transversalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(transversalDeslocamentoComDeriva, 100);
+                    double[] verticalDeslocamentoSemDC = FiltrosOperacoes.removeDriftDoSinal(verticalDeslocamentoComDeriva, 100);
 
                     //converte aceleração de g*s² para g
                     for (int i = 0; i < longitudinalAcelSemDC.Length; i++)
@@ -436,20 +436,17 @@ namespace FENLAVEL
                     // The resultant is the Euclidean norm of the three axes. For example, 3, 4 and
                     // 0 give 5. All three axis lists must have at least as many items as the
                     // longitudinal list.
-                    double Temporaria = Math.Pow(Math.Pow(Vibracao.LongitudinalAcel[i], 2) + Math.Pow(Vibracao.TransversalAcel[i], 2) + Math.Pow(Vibracao.VerticalAcel[i], 2), 0.5);
-                    Vibracao.VibracaoResultanteAcel.Add(Temporaria);
+                    Vibracao.VibracaoResultanteAcel.Add(Math.Pow(Math.Pow(Vibracao.LongitudinalAcel[i], 2) + Math.Pow(Vibracao.TransversalAcel[i], 2) + Math.Pow(Vibracao.VerticalAcel[i], 2), 0.5));
                 }
 
                 for (int i = 0; i < Vibracao.LongitudinalVel.Count; i++)
                 {
-                    double Temporaria = Math.Pow(Math.Pow(Vibracao.LongitudinalVel[i], 2) + Math.Pow(Vibracao.TransversalVel[i], 2) + Math.Pow(Vibracao.VerticalVel[i], 2), 0.5);
-                    Vibracao.VibracaoResultanteVel.Add(Temporaria);
+                    Vibracao.VibracaoResultanteVel.Add(Math.Pow(Math.Pow(Vibracao.LongitudinalVel[i], 2) + Math.Pow(Vibracao.TransversalVel[i], 2) + Math.Pow(Vibracao.VerticalVel[i], 2), 0.5));
                 }
 
                 for (int i = 0; i < Vibracao.LongitudinalDesl.Count; i++)
                 {
-                    double Temporaria = Math.Pow(Math.Pow(Vibracao.LongitudinalDesl[i], 2) + Math.Pow(Vibracao.TransversalDesl[i], 2) + Math.Pow(Vibracao.VerticalDesl[i], 2), 0.5);
-                    Vibracao.VibracaoResultanteDesl.Add(Temporaria);
+                    Vibracao.VibracaoResultanteDesl.Add(Math.Pow(Math.Pow(Vibracao.LongitudinalDesl[i], 2) + Math.Pow(Vibracao.TransversalDesl[i], 2) + Math.Pow(Vibracao.VerticalDesl[i], 2), 0.5));
                 }
 
                 // plota os dados
