@@ -757,9 +757,9 @@ namespace FENLAVEL
 
                 #region Organiza os dados por tempo 
 
-                XDate[] convergenciaTempo2 = { };
-                XDate[] dataCalContabilizada;
-                double[] convergenciaArray;
+                XDate[] tempoOrdenado;
+                XDate[] dataCalibracaoOrdenada;
+                double[] valorOrdenado;
 
                 // Sorts time, calibration date and value together, so each reading keeps its own
                 // time and calibration date.
@@ -767,152 +767,147 @@ namespace FENLAVEL
                     ConvergenciaAmbiente.Convergencia1Time.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoConvergencia1.ToArray(),
                     ConvergenciaAmbiente.Convergencia1.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.Convergencia1Time.Clear();
                 ConvergenciaAmbiente.dataCalibracaoConvergencia1.Clear();
                 ConvergenciaAmbiente.Convergencia1.Clear();
 
-                ConvergenciaAmbiente.Convergencia1Time.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoConvergencia1.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Convergencia1.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.Convergencia1Time.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoConvergencia1.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Convergencia1.AddRange(valorOrdenado);
                 
-                convergenciaTempo2 = new XDate[] { };
                 FiltrosOperacoes.ordenaEmOrdemCrescente(
                     ConvergenciaAmbiente.Convergencia2Time.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoConvergencia2.ToArray(),
                     ConvergenciaAmbiente.Convergencia2.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.Convergencia2Time.Clear();
                 ConvergenciaAmbiente.dataCalibracaoConvergencia2.Clear();
                 ConvergenciaAmbiente.Convergencia2.Clear();
 
-                ConvergenciaAmbiente.Convergencia2Time.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoConvergencia2.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Convergencia2.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.Convergencia2Time.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoConvergencia2.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Convergencia2.AddRange(valorOrdenado);
 
-                convergenciaTempo2 = new XDate[] { };
                 FiltrosOperacoes.ordenaEmOrdemCrescente(
                     ConvergenciaAmbiente.Convergencia3Time.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoConvergencia3.ToArray(),
                     ConvergenciaAmbiente.Convergencia3.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.Convergencia3Time.Clear();
                 ConvergenciaAmbiente.dataCalibracaoConvergencia3.Clear();
                 ConvergenciaAmbiente.Convergencia3.Clear();
 
-                ConvergenciaAmbiente.Convergencia3Time.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoConvergencia3.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Convergencia3.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.Convergencia3Time.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoConvergencia3.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Convergencia3.AddRange(valorOrdenado);
 
-                convergenciaTempo2 = new XDate[] { };
                 FiltrosOperacoes.ordenaEmOrdemCrescente(
                     ConvergenciaAmbiente.TemperaturaTime.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoTermoHigrometroTemperatura.ToArray(),
                     ConvergenciaAmbiente.Temperatura.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.TemperaturaTime.Clear();
                 ConvergenciaAmbiente.dataCalibracaoTermoHigrometroTemperatura.Clear();
                 ConvergenciaAmbiente.Temperatura.Clear();
 
-                ConvergenciaAmbiente.TemperaturaTime.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoTermoHigrometroTemperatura.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Temperatura.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.TemperaturaTime.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoTermoHigrometroTemperatura.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Temperatura.AddRange(valorOrdenado);
 
-                convergenciaTempo2 = new XDate[] { };
                 FiltrosOperacoes.ordenaEmOrdemCrescente(
                     ConvergenciaAmbiente.UmidadeTime.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoTermoHigrometroUmidade.ToArray(),
                     ConvergenciaAmbiente.Umidade.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.UmidadeTime.Clear();
                 ConvergenciaAmbiente.dataCalibracaoTermoHigrometroUmidade.Clear();
                 ConvergenciaAmbiente.Umidade.Clear();
 
-                ConvergenciaAmbiente.UmidadeTime.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoTermoHigrometroUmidade.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Umidade.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.UmidadeTime.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoTermoHigrometroUmidade.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Umidade.AddRange(valorOrdenado);
 
 
-                convergenciaTempo2 = new XDate[] { };
                 FiltrosOperacoes.ordenaEmOrdemCrescente(
                     ConvergenciaAmbiente.TensaoTime.ToArray(),
                     ConvergenciaAmbiente.dataCalibracaoTensao.ToArray(),
                     ConvergenciaAmbiente.Tensao.ToArray(),
-                    out convergenciaTempo2, out dataCalContabilizada, out convergenciaArray
+                    out tempoOrdenado, out dataCalibracaoOrdenada, out valorOrdenado
                     );
 
                 ConvergenciaAmbiente.TensaoTime.Clear();
                 ConvergenciaAmbiente.dataCalibracaoTensao.Clear();
                 ConvergenciaAmbiente.Tensao.Clear();
 
-                ConvergenciaAmbiente.TensaoTime.AddRange(convergenciaTempo2);
-                ConvergenciaAmbiente.dataCalibracaoTensao.AddRange(dataCalContabilizada);
-                ConvergenciaAmbiente.Tensao.AddRange(convergenciaArray);
+                ConvergenciaAmbiente.TensaoTime.AddRange(tempoOrdenado);
+                ConvergenciaAmbiente.dataCalibracaoTensao.AddRange(dataCalibracaoOrdenada);
+                ConvergenciaAmbiente.Tensao.AddRange(valorOrdenado);
 
                 // The digit series share one time list, ConvergenciaAmbienteDigitosTime. Each must
                 // have the same count as that list, or Array.Sort throws.
-                double[] conv1ConvertidoTeste = ConvergenciaAmbiente.Convergencia1Digitos.ToArray();
-                double[] conv2ConvertidoTeste = ConvergenciaAmbiente.Convergencia2Digitos.ToArray();
-                double[] conv3ConvertidoTeste = ConvergenciaAmbiente.Convergencia3Digitos.ToArray();
-                double[] temperaturaConvertidoTeste = ConvergenciaAmbiente.TemperaturaDigitos.ToArray();
-                double[] umidadeConvertidoTeste = ConvergenciaAmbiente.UmidadeDigitos.ToArray();
-                double[] tensaoConvertidoTeste = ConvergenciaAmbiente.TensaoDigitos.ToArray();
+                double[] convergencia1Digitos = ConvergenciaAmbiente.Convergencia1Digitos.ToArray();
+                double[] convergencia2Digitos = ConvergenciaAmbiente.Convergencia2Digitos.ToArray();
+                double[] convergencia3Digitos = ConvergenciaAmbiente.Convergencia3Digitos.ToArray();
+                double[] temperaturaDigitos = ConvergenciaAmbiente.TemperaturaDigitos.ToArray();
+                double[] umidadeDigitos = ConvergenciaAmbiente.UmidadeDigitos.ToArray();
+                double[] tensaoDigitos = ConvergenciaAmbiente.TensaoDigitos.ToArray();
                 XDate[] organizadoDigitosTime = ConvergenciaAmbiente.ConvergenciaAmbienteDigitosTime.ToArray();
                 double[] organizaTimeEmDouble = new double[ConvergenciaAmbiente.ConvergenciaAmbienteDigitosTime.Count];
                 for (int i3 = 0; i3 < ConvergenciaAmbiente.ConvergenciaAmbienteDigitosTime.Count; i3++)
                 {
                     organizaTimeEmDouble[i3] = ConvergenciaAmbiente.ConvergenciaAmbienteDigitosTime[i3].XLDate;
                 }
-                double[] organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
+                double[] organizaTimeEmDoubleOrganizado;
 
                 // Array.Sort reorders its key array in place, so a fresh copy of the unsorted
                 // times is made before each series. Reusing a sorted key array would leave the
                 // next series in its original order.
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, conv1ConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, convergencia1Digitos);
                 ConvergenciaAmbiente.Convergencia1Digitos.Clear();
-                ConvergenciaAmbiente.Convergencia1Digitos.AddRange(conv1ConvertidoTeste);
+                ConvergenciaAmbiente.Convergencia1Digitos.AddRange(convergencia1Digitos);
 
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, conv2ConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, convergencia2Digitos);
                 ConvergenciaAmbiente.Convergencia2Digitos.Clear();
-                ConvergenciaAmbiente.Convergencia2Digitos.AddRange(conv2ConvertidoTeste);
+                ConvergenciaAmbiente.Convergencia2Digitos.AddRange(convergencia2Digitos);
 
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, conv3ConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, convergencia3Digitos);
                 ConvergenciaAmbiente.Convergencia3Digitos.Clear();
-                ConvergenciaAmbiente.Convergencia3Digitos.AddRange(conv3ConvertidoTeste);
+                ConvergenciaAmbiente.Convergencia3Digitos.AddRange(convergencia3Digitos);
 
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, temperaturaConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, temperaturaDigitos);
                 ConvergenciaAmbiente.TemperaturaDigitos.Clear();
-                ConvergenciaAmbiente.TemperaturaDigitos.AddRange(temperaturaConvertidoTeste);
+                ConvergenciaAmbiente.TemperaturaDigitos.AddRange(temperaturaDigitos);
 
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, umidadeConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, umidadeDigitos);
                 ConvergenciaAmbiente.UmidadeDigitos.Clear();
-                ConvergenciaAmbiente.UmidadeDigitos.AddRange(umidadeConvertidoTeste);
+                ConvergenciaAmbiente.UmidadeDigitos.AddRange(umidadeDigitos);
 
                 organizaTimeEmDoubleOrganizado = new double[organizaTimeEmDouble.Length];
                 Array.Copy(organizaTimeEmDouble, 0, organizaTimeEmDoubleOrganizado, 0, organizaTimeEmDouble.Length);
-                Array.Sort(organizaTimeEmDoubleOrganizado, tensaoConvertidoTeste);
+                Array.Sort(organizaTimeEmDoubleOrganizado, tensaoDigitos);
                 ConvergenciaAmbiente.TensaoDigitos.Clear();
-                ConvergenciaAmbiente.TensaoDigitos.AddRange(tensaoConvertidoTeste);
+                ConvergenciaAmbiente.TensaoDigitos.AddRange(tensaoDigitos);
 
                 // The time list is sorted last, using the same keys, so that it stays aligned with
                 // the series sorted above.
