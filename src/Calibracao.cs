@@ -28,7 +28,7 @@ namespace FENLAVEL
             public static double[] CalculaCoeficienteInterpolacao(DataGridView dataGrid, int grauInterpolacao)
             {
                 List<double> valor = new List<double>();
-                List<double> pressaoPadrao = new List<double>();
+                List<double> valorReferencia = new List<double>();
                 double[] coeficiente = new double[4];
 
                 // Each degree needs at least degree + 1 points. On failure an all-zero array of
@@ -61,7 +61,7 @@ namespace FENLAVEL
                             // Cells are read with the invariant culture, so a decimal point is
                             // expected regardless of the system locale.
                             valor.Add(Convert.ToDouble(dataGrid.Rows[i].Cells[0].Value, System.Globalization.CultureInfo.InvariantCulture));
-                            pressaoPadrao.Add(Convert.ToDouble(dataGrid.Rows[i].Cells[2].Value, System.Globalization.CultureInfo.InvariantCulture));
+                            valorReferencia.Add(Convert.ToDouble(dataGrid.Rows[i].Cells[2].Value, System.Globalization.CultureInfo.InvariantCulture));
                         }
 
                         catch 
@@ -73,7 +73,7 @@ namespace FENLAVEL
                     
                     // Calcula os coeficientes de acordo com o grau desejado
 
-                    coeficiente = Fit.Polynomial(valor.ToArray(), pressaoPadrao.ToArray(), grauInterpolacao, MathNet.Numerics.LinearRegression.DirectRegressionMethod.NormalEquations);
+                    coeficiente = Fit.Polynomial(valor.ToArray(), valorReferencia.ToArray(), grauInterpolacao, MathNet.Numerics.LinearRegression.DirectRegressionMethod.NormalEquations);
                     // Fit.Polynomial devolve grau + 1 coeficientes; o registro guarda sempre quatro.
                     Array.Resize(ref coeficiente, 4);
 

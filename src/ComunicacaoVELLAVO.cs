@@ -71,45 +71,45 @@ namespace FENLAVEL {
 
 			int indiceRegistro = 0;
 			int indiceValoresRegistro = 0;
-			int auxilixar = 1300;
+			int inicioBloco = 1300;
 
 			// Timestamp slots are 6 bytes each from offset 1300. Positions 0–2 share one slot and
 			// 6–7 share another. For example, position 3 goes to 1306 and position 8 to 1324.
 			if (posicaoAlterar == 0 || posicaoAlterar == 1 || posicaoAlterar == 2)
-				indiceRegistro = auxilixar;
+				indiceRegistro = inicioBloco;
 			if (posicaoAlterar == 3)
-				indiceRegistro = auxilixar + 6;
+				indiceRegistro = inicioBloco + 6;
 			if (posicaoAlterar == 4)
-				indiceRegistro = auxilixar + 6 + 6;
+				indiceRegistro = inicioBloco + 6 + 6;
 			if (posicaoAlterar == 5)
-				indiceRegistro = auxilixar + 6 + 6 + 6;
+				indiceRegistro = inicioBloco + 6 + 6 + 6;
 			if (posicaoAlterar == 6 || posicaoAlterar == 7)
-				indiceRegistro = auxilixar + 6 + 6 + 6 + 6;
+				indiceRegistro = inicioBloco + 6 + 6 + 6 + 6;
 			if (posicaoAlterar == 8)
-				indiceRegistro = auxilixar + 6 + 6 + 6 + 6 + 6;
+				indiceRegistro = inicioBloco + 6 + 6 + 6 + 6 + 6;
 
 			// Coefficient blocks start at 1300 + 36 + 2000 = 3336 and take 32 bytes each (four
 			// 8-byte doubles). For example, position 1 goes to 3368 and position 8 to 3592.
-			auxilixar = auxilixar + 36 + 2000;
+			inicioBloco = inicioBloco + 36 + 2000;
 
 			if (posicaoAlterar == 0)
-				indiceValoresRegistro = auxilixar;
+				indiceValoresRegistro = inicioBloco;
 			if (posicaoAlterar == 1)
-				indiceValoresRegistro = auxilixar + 32;
+				indiceValoresRegistro = inicioBloco + 32;
 			if (posicaoAlterar == 2)
-				indiceValoresRegistro = auxilixar + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32;
 			if (posicaoAlterar == 3)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32;
 			if (posicaoAlterar == 4)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32 + 32;
 			if (posicaoAlterar == 5)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32 + 32 + 32;
 			if (posicaoAlterar == 6)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32 + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32 + 32 + 32 + 32;
 			if (posicaoAlterar == 7)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32 + 32 + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32 + 32 + 32 + 32 + 32;
 			if (posicaoAlterar == 8)
-				indiceValoresRegistro = auxilixar + 32 + 32 + 32 + 32 + 32 + 32 + 32 + 32;
+				indiceValoresRegistro = inicioBloco + 32 + 32 + 32 + 32 + 32 + 32 + 32 + 32;
 
 			// Any other posicaoAlterar leaves both indices at 0, so the timestamp and coefficients
 			// overwrite the start of the register.
@@ -130,11 +130,10 @@ namespace FENLAVEL {
 				indiceRegistro++;
 			}
 
-			// Exactly four coefficients are read from coefienteInterpolacao. Each is written in
+			// Exactly four coefficients are read from coeficienteInterpolacao. Each is written in
 			// BitConverter's native byte order.
 			for (int i = 0; i < 4; i++) {
-				byte[] coeficiente = new byte[8];
-				coeficiente = BitConverter.GetBytes(coeficienteInterpolacao[i]);
+				byte[] coeficiente = BitConverter.GetBytes(coeficienteInterpolacao[i]);
 
 				for (int j = 0; j < 8; j++) {
 					comandoModificaRegistro[indiceValoresRegistro] = coeficiente[j];

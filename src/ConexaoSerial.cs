@@ -71,9 +71,9 @@ namespace FENLAVEL
                         // The firmware version checked here is the one set by
                         // AvaliaPacoteRegistro, so the registers must be logged before this loop
                         // runs.
-                        foreach (string a in FENLAVEL.firmwareVELLAVOPermitido)
+                        foreach (string versao in FENLAVEL.firmwareVELLAVOPermitido)
                         {
-                            if (ComunicacaoVELLAVO.FirmwareVELLAVO == a) { return true; }
+                            if (ComunicacaoVELLAVO.FirmwareVELLAVO == versao) { return true; }
                         }
                         MessageBox.Show("A versão do software gravada no VELLAVO é incompatível com essa interface gráfica. \n\rEntre em contato com o fornecedor para atualização do Sistema." +"\r\nVersão do Firmware no VELLAVO : " + ComunicacaoVELLAVO.FirmwareVELLAVO, "Versões imcompatíveis", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         ComunicacaoVELLAVO.VELLAVOConectado = false;
