@@ -217,7 +217,7 @@ namespace FENLAVEL
             Array.Copy(dadosRecebidos, 0, dadoAuxiliarFiltro, 0, dadoAuxiliarFiltro.Length);
             double[] dadoFiltrado = new double[dadosRecebidos.Length];
             double[] dadoDCRemovido = new double[dadosRecebidos.Length];
-            double[] mediacalculo = new double[1];
+            double[] mediacalculo;
 
             //Serão realizados dois filtros
             if (tamanhoJanela > 1)
@@ -364,7 +364,7 @@ namespace FENLAVEL
 
             double[] dadosRealFFT = new double[dados.Length];
             Complex[] dadosComplex = new Complex[dados.Length];
-            Complex[] dadosComplexFFT = new Complex[dados.Length];
+            Complex[] dadosComplexFFT;
 
             for (int i = 0; i < dados.Length; i++)
             {

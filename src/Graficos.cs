@@ -222,8 +222,8 @@ namespace FENLAVEL
         public static void salvarGraficos3Panes(ZedGraphControl MyGraph, MasterPane MyMasterPane, GraphPane[] MyPane, double larguraFigura, double alturaFigura,
             int fontEixoy, string[] nomeGraficos, string nomeArquivo, int espessuraDeLinha, int espessuraEixo, bool redimensionarGrafico, double[] limitesEixoX)
         {
-            Color[] corgrafico2 = { Color.Blue, Color.Red, Color.Green };
-            string fontEixo = MyPane[0].XAxis.Title.FontSpec.Size.ToString();
+            Color[] coresGrafico = { Color.Blue, Color.Red, Color.Green };
+            float fontEixo = MyPane[0].XAxis.Title.FontSpec.Size;
             MyMasterPane.Fill = new Fill(Color.White);
             MyMasterPane.Fill.Color = Color.White;
             for (int i = 0; i < 3; i++)
@@ -262,7 +262,7 @@ namespace FENLAVEL
                 text_graficosFooter[i] = new TextObj(nomeGraficos[i], 0.01, 0.01, CoordType.ChartFraction, AlignH.Left, AlignV.Center);
                 text_graficosFooter[i].FontSpec.Fill.IsVisible = false;
                 text_graficosFooter[i].FontSpec.Border.IsVisible = false;
-                text_graficosFooter[i].FontSpec.FontColor = corgrafico2[i];
+                text_graficosFooter[i].FontSpec.FontColor = coresGrafico[i];
                 text_graficosFooter[i].FontSpec.IsBold = false;
                 text_graficosFooter[i].Location.X = 0.78;
                 text_graficosFooter[i].Location.Y = total_deltaY_Footer[i];
@@ -342,14 +342,14 @@ namespace FENLAVEL
             {
                 MyPane[i].Chart.Fill = new Fill(Color.LemonChiffon);
                 MyPane[i].Fill.Color = Color.LemonChiffon;
-                MyPane[i].XAxis.Title.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-                MyPane[i].XAxis.Scale.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-                MyPane[i].YAxis.Title.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-                MyPane[i].YAxis.Scale.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
+                MyPane[i].XAxis.Title.FontSpec.Size = fontEixo;
+                MyPane[i].XAxis.Scale.FontSpec.Size = fontEixo;
+                MyPane[i].YAxis.Title.FontSpec.Size = fontEixo;
+                MyPane[i].YAxis.Scale.FontSpec.Size = fontEixo;
                 MyPane[i].XAxis.MinorGrid.IsVisible = true;
                 MyPane[i].YAxis.MajorGrid.IsVisible = true;
-                MyPane[i].YAxis.Scale.FontSpec.FontColor = corgrafico2[i];
-                MyPane[i].YAxis.Title.FontSpec.FontColor = corgrafico2[i];
+                MyPane[i].YAxis.Scale.FontSpec.FontColor = coresGrafico[i];
+                MyPane[i].YAxis.Title.FontSpec.FontColor = coresGrafico[i];
                 MyPane[i].Chart.Border.Width = 1;
                 ((LineItem)MyGraph.MasterPane.PaneList[i].CurveList[0]).Line.Width = 1;
                 MyMasterPane.GraphObjList.Remove(text_graficosFooter[i]);
@@ -389,7 +389,7 @@ namespace FENLAVEL
         /// </summary>
         public static void salvarGraficoVibracaoNorma(ZedGraphControl MyGraph, GraphPane MyPane, double larguraFigura, double alturaFigura, int fontEixoy, string nomeArquivo, int tamanhoSimbolo, int espessuraEixo)
         {
-            string fontEixo = MyPane.XAxis.Title.FontSpec.Size.ToString();
+            float fontEixo = MyPane.XAxis.Title.FontSpec.Size;
             MyPane.Fill = new Fill(Color.White);
             MyPane.Fill.Color = Color.White;
             MyPane.Chart.Fill = new Fill(Color.White);
@@ -433,10 +433,10 @@ namespace FENLAVEL
             MyPane.Fill.Color = Color.LemonChiffon;
             MyPane.Chart.Fill = new Fill(Color.LemonChiffon);
             MyPane.Fill.Color = Color.LemonChiffon;
-            MyPane.XAxis.Title.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-            MyPane.XAxis.Scale.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-            MyPane.YAxis.Title.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-            MyPane.YAxis.Scale.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
+            MyPane.XAxis.Title.FontSpec.Size = fontEixo;
+            MyPane.XAxis.Scale.FontSpec.Size = fontEixo;
+            MyPane.YAxis.Title.FontSpec.Size = fontEixo;
+            MyPane.YAxis.Scale.FontSpec.Size = fontEixo;
             MyPane.Chart.Border.Width = 1;
             for (int i = 0; i < 3; i++)
             {
@@ -448,8 +448,8 @@ namespace FENLAVEL
                 ((LineItem)MyGraph.MasterPane.PaneList[0].CurveList[i]).Line.Width = 1f;
             }
             MyPane.Legend.Fill = new Fill(Color.LemonChiffon);
-            MyPane.Legend.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
-            MyPane.Title.FontSpec.Size = (float)Convert.ToDouble(fontEixo);
+            MyPane.Legend.FontSpec.Size = fontEixo;
+            MyPane.Title.FontSpec.Size = fontEixo;
             // This removes the label added above on the assumption that it is the pane's first
             // GraphObj. Any object already in the list would be removed instead.
             MyPane.GraphObjList.RemoveAt(0);
@@ -639,7 +639,7 @@ namespace FENLAVEL
         /// </summary>
         public static void ConfiguraGraficosPadrao(MasterPane MyMasterPane, GraphPane[] MyPane, PointPairList[] MyCurve, ZedGraphControl MyGraph, string[] LabelEixoY, bool comBarrasEixoY, string tipoEixoX, int fontGeral, bool graficoLinha)
         {
-            Color[] corgrafico2 = { Color.Blue, Color.Red, Color.Green };
+            Color[] coresGrafico = { Color.Blue, Color.Red, Color.Green };
 
             MyMasterPane.PaneList.Clear();
             MyMasterPane.Title.IsVisible = false;
@@ -680,11 +680,11 @@ namespace FENLAVEL
                 }
 
                 MyPane[i].YAxis.Title.Text = LabelEixoY[i];
-                MyPane[i].YAxis.Title.FontSpec.FontColor = corgrafico2[i];
+                MyPane[i].YAxis.Title.FontSpec.FontColor = coresGrafico[i];
                 MyPane[i].YAxis.Title.FontSpec.Size = fontGeral;
                 MyPane[i].YAxis.Title.FontSpec.IsBold = false;
                 MyPane[i].YAxis.Scale.FontSpec.Size = fontGeral;
-                MyPane[i].YAxis.Scale.FontSpec.FontColor = corgrafico2[i];
+                MyPane[i].YAxis.Scale.FontSpec.FontColor = coresGrafico[i];
                 MyPane[i].YAxis.MajorTic.IsOutside = true;
                 MyPane[i].YAxis.MinorTic.IsOutside = true;
                 MyPane[i].YAxis.MajorTic.IsOpposite = true;
@@ -727,11 +727,11 @@ namespace FENLAVEL
 
                 if (graficoLinha == true)
                 {
-                    MyPane[i].AddCurve("", MyCurve[i], corgrafico2[i], SymbolType.None);
+                    MyPane[i].AddCurve("", MyCurve[i], coresGrafico[i], SymbolType.None);
                 }
                 else
                 {
-                    MyPane[i].AddCurve("", MyCurve[i], corgrafico2[i], SymbolType.Star).Line.IsVisible = false;
+                    MyPane[i].AddCurve("", MyCurve[i], coresGrafico[i], SymbolType.Star).Line.IsVisible = false;
                 }
             }
 
@@ -755,13 +755,13 @@ namespace FENLAVEL
         public static void PlotaCurvaNormaZc(GraphPane MyPane, PointPairList[] MyCurve, ZedGraphControl MyGraph, string[] norma)
         {
 
-            Color[] corgrafico2 = { Color.Blue, Color.Red, Color.Green };
+            Color[] coresGrafico = { Color.Blue, Color.Red, Color.Green };
             string[] labeleixos = { "Long.", "Tran.", "Vert." };
             DashStyle[] estiloCurva = { DashStyle.Solid, DashStyle.Dash, DashStyle.Dot, DashStyle.DashDot, DashStyle.DashDotDot };
             MyPane.CurveList.Clear();
             for (int t = 0; t < 3; t++)
             {
-                LineItem myCurvePanel = MyPane.AddCurve(labeleixos[t], MyCurve[t], corgrafico2[t], SymbolType.Star);
+                LineItem myCurvePanel = MyPane.AddCurve(labeleixos[t], MyCurve[t], coresGrafico[t], SymbolType.Star);
                 myCurvePanel.Line.IsVisible = false;
 
             }
@@ -851,7 +851,7 @@ namespace FENLAVEL
         public static void ConfiguraGraficoNormaZc(GraphPane MyPane, PointPairList[] MyCurve, ZedGraphControl MyGraph, string titleGraph, string titleY)
         {
             int fontGeral = 16;
-            Color[] corgrafico2 = { Color.Blue, Color.Red, Color.Green };
+            Color[] coresGrafico = { Color.Blue, Color.Red, Color.Green };
             string[] labeleixos = { "Longit.", "Transv.", "Vert." };
 
             MyPane.Title.IsVisible = true;
@@ -899,7 +899,7 @@ namespace FENLAVEL
 
             for (int t = 0; t < 3; t++)
             {
-                LineItem myCurvePanel = MyPane.AddCurve(labeleixos[t], MyCurve[t], corgrafico2[t], SymbolType.Star);
+                LineItem myCurvePanel = MyPane.AddCurve(labeleixos[t], MyCurve[t], coresGrafico[t], SymbolType.Star);
                 myCurvePanel.Line.IsVisible = false;
             }
             PointPairList list_meidasCriticas = new PointPairList();
